@@ -1,0 +1,25 @@
+using System;
+using System.Drawing;
+
+using LowLib;
+
+namespace PhotoFinaleCore
+{
+	/// <summary>
+	/// The operation resizes to the Resize property, which should be set before Action runs.
+	/// </summary>
+	public class ResizeCommand : SimpleOpCommand
+	{
+		private Size resize;
+		public Size Resize
+		{
+			get { return resize; }
+			set	{ resize = value; }
+		}
+
+		public override PhotoImage Action(PhotoImage photoImage)
+		{
+			return ImageOperations.ResizeBiCubic(photoImage, resize);
+		}
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Diagnostics;
+using LowLib;
+
+namespace PhotoFinaleCore {
+    
+    /// <summary>
+    /// Opens the help file that sits in the application directory. Errors are logged rather than
+    /// thrown, so a missing help file never stops the program.
+    /// </summary>
+    public class THelp {
+
+        #region "Constructors"
+        public THelp() {
+        }
+
+        public static string HelpPath {
+            get {
+                return PhotoSystem.ApplicationDirectory + @"\PhotoFinaleHelp.chm";
+            }
+        }
+
+        public static void ShowContents() {
+            try {
+                LowSystem.HtmlHelpContents(HelpPath);
+            }
+            catch (Exception ex) {
+                Log.Exception(ex);
+            }
+        }
+
+        public static void ShowIndex() {
+            try {
+                LowSystem.HtmlHelpIndex(HelpPath);
+            }
+            catch (Exception ex) {
+                Log.Exception(ex);
+            }
+        }
+
+        public static void ShowSearch() {
+            try {
+                LowSystem.HtmlHelpSearch(HelpPath);
+            }
+            catch (Exception ex) {
+                Log.Exception(ex);
+            }
+        }
+
+        public static void ShowTopic(string topic) {
+            try {
+                string pathAndTopic = HelpPath;
+                // Builds an HTML Help path of the form "file.chm::/topic.htm" that points to one
+                // page inside the compiled help file.
+                pathAndTopic += "::/" + topic + ".htm";
+                LowSystem.HtmlHelpContents(pathAndTopic);
+            }
+            catch (Exception ex) {
+                Log.Exception(ex);
+            }
+        }
+        
+        public static void ShowTutorials() {
+            try {
+                string web = @"http://www.normero.example/tutorial.htm";
+                // Process.Start with a URL opens it in the user's default browser.
+                System.Diagnostics.Process.Start(web);
+            }
+            catch (Exception ex) {
+                Log.Exception(ex);
+            }
+        }
+        #endregion
+    }
+}
