@@ -116,52 +116,52 @@ namespace POLYIMAGE2Lib
     /// hidden from type libraries and not exposed to COM, so each one's parameter list must track
     /// its event method exactly.
     /// </summary>
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_ClickEventHandler([In] int X, [In] int Y);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_DblClickEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_KeyDownEventHandler([In] short KeyCode, [In] short Shift);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_KeyPressEventHandler([In] short KeyASCII, [In] short Shift);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_KeyUpEventHandler([In] short KeyCode, [In] short Shift);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_LoadCompleteEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_LoadFailedEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_LoadProgressEventHandler([In] short PercentComplete, [In] short Pass, [In] short Passes);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_MouseDownEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_MouseMoveEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_MouseUpEventHandler([In] short Button, [In] short Shift, [In] int X, [In] int Y);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_OperationCompleteEventHandler();
 
-    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_OperationProgressEventHandler([In] short PercentComplete);
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_SaveCompleteEventHandler();
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_SaveFailedEventHandler();
 
-    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
     public delegate void _IImageBox2Events_SaveProgressEventHandler([In] short PercentComplete);
 
     /// <summary>
@@ -202,8 +202,9 @@ namespace POLYIMAGE2Lib
         WipeFromRightEffect = 10,
         WipeFromTopEffect = 11,
         ZigZagEffect = 12,
+        tefFade = 13,
         /// <summary>
-        /// RandomEffect is 99, not 13, so code that treats the values as a dense range 0 to 12 must
+        /// RandomEffect is 99, not 14, so code that treats the values as a dense range 0 to 13 must
         /// handle it separately.
         /// </summary>
         RandomEffect = 99

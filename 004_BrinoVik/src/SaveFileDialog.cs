@@ -6,15 +6,13 @@ namespace BrinoVik
     using System.Text;
     using System.Windows.Forms;
 
-    public class SaveFileDialog
+    public partial class SaveFileDialog
     {
         public string FileName;
         public string InitialDirectory;
         public delegate int OptionHandler(int index, string name);
         private OptionHandler optionHandlers;
 
-        [DllImport("sfd.dll", EntryPoint = "SaveFileDialogA")]
-        public static extern bool SaveFileDialogA(IntPtr hwndParent, string in_filename, string in_initialDirectory, string in_filter, string in_filterOptionDesc, bool in_checkFileExists, bool in_checkPathExists, bool in_overwritePrompt, bool in_addExtension, OptionHandler optionCallBack, StringBuilder out_fileName);
         public event OptionHandler Option
         {
             // Synchronized locks the instance, so adding and removing handlers from different
