@@ -68,7 +68,7 @@ namespace PhotoFinaleCore
 				if (IsOldId)
 				{
 					Dealer remoteService = new Dealer();
-					remoteService.Url = "http://dealers.example/sample/dealer.asmx";
+					remoteService.Url = (string)Config.GetValue("Dealer Service URL");
 					remoteService.Timeout = 100000;
 
 					odp = remoteService.GetProfile(CoBrand.id);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 
+using LowLib;
+
 namespace PhotoFinaleCore
 {
 	/// <summary>

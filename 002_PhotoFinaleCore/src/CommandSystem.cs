@@ -33,8 +33,7 @@ namespace PhotoFinaleCore
 		private static bool initialized = false;
 
 		/// <summary>
-		/// Hashtable.Add throws on a duplicate key, so each menu name may appear only once. The
-		/// null-named entries use a null key, which Hashtable.Add rejects.
+		/// Hashtable.Add throws on a duplicate key, so each menu name may appear only once.
 		/// </summary>
 		public static void InitializeMenuIndex()
 		{

@@ -3,7 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Collections;
 
-using BrinoVik.Win32;
+using static BrinoVik.Win32;
 
 
 namespace PhotoFinaleCore {
@@ -90,8 +90,10 @@ namespace PhotoFinaleCore {
             // EMail
             settings.Add("Use Normero Mail", true);
             settings.Add("My EMail Address", "");
+            settings.Add("SMTP Server", ShippedSetting("SMTP Server", "127.0.0.1:25"));
             settings.Add("Last EMail Recipient List", "");
             settings.Add("Last Device Used", "");
+            settings.Add("Camera Folder", ShippedSetting("Camera Folder", ""));
             settings.Add("My Name", "");
             settings.Add("Show Mail Select", true);
             settings.Add("Warn Mail Attachment Over", 1000000);
@@ -135,7 +137,22 @@ namespace PhotoFinaleCore {
             settings.Add("Product Key", "");
             settings.Add("Package", "Retail");
             settings.Add("CoBranding ID", 0);
+            // Servers
+            settings.Add("Mail Service URL", ShippedSetting("Mail Service URL", "http://ws.mailservices.example/MailService/Mail.asmx"));
+            settings.Add("Profile Service URL", ShippedSetting("Profile Service URL", "http://www.photocorp.example/ws/Profile.asmx"));
+            settings.Add("Dealer Service URL", ShippedSetting("Dealer Service URL", "http://dealers.example/sample/dealer.asmx"));
+            settings.Add("Order Service URL", ShippedSetting("Order Service URL", "http://www.photocorp.example/ws/orderservice.asmx"));
+            settings.Add("Update Check URL", ShippedSetting("Update Check URL", "http://www.photocorp.example/ws/update.aspx"));
 
+        }
+
+        /// <summary>
+        /// A value that the program's shipped configuration (appSettings of PhotoFinale.exe.config)
+        /// names for a server address or device setting replaces the built-in default.
+        /// </summary>
+        private static string ShippedSetting(string name, string defaultValue) {
+            string value = System.Configuration.ConfigurationManager.AppSettings[name];
+            return value != null ? value : defaultValue;
         }
 
         /// <summary>
@@ -298,10 +315,5 @@ namespace PhotoFinaleCore {
             
         }
         
-    }
-    
-    public class UnsupportedEnumUsedException : Exception {
-        public UnsupportedEnumUsedException(string message) : base(message) {            
-        }
     }
 }

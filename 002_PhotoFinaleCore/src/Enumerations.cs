@@ -60,7 +60,11 @@ namespace PhotoFinaleCore
 		/// <summary>
 		/// The page has an undefined orientation.
 		/// </summary>
-		None
+		None,
+		/// <summary>
+		/// The layout lets the user choose either orientation.
+		/// </summary>
+		Either
 	}
 
 	/// <summary>
@@ -98,7 +102,11 @@ namespace PhotoFinaleCore
 		/// <summary>
 		/// Performs a xinli re-sampling with noise reduction.
 		/// </summary>
-		XinLiJensen
+		XinLiJensen,
+		/// <summary>
+		/// The photo is resized to given dimensions.
+		/// </summary>
+		Dimension
 	}
 
 	/// <summary>
@@ -122,6 +130,17 @@ namespace PhotoFinaleCore
 		/// A credit card is require for all pickup orders.
 		/// </summary>
 		RequiredOnlyForPickupOrders
+	}
+
+	/// <summary>
+	/// When the order form asks for a credit card.
+	/// </summary>
+	public enum CreditCardRules
+	{
+		Always,
+		Shipping,
+		NonShipping,
+		Never
 	}
 
 	/// <summary>
@@ -196,7 +215,11 @@ namespace PhotoFinaleCore
 		/// Resets the scroll bars to the first <see cref="CenterAroundMousePosition"/>, then
 		/// <see cref="CenterAroundLastRegion"/>, then resorting to <see cref="CenterInViewer"/>.
 		/// </summary>
-		Auto
+		Auto,
+		/// <summary>
+		/// Follows the cursor when zooming in and keeps the centre when zooming out.
+		/// </summary>
+		NoChange
 	}
 
 	/// <summary>
@@ -326,7 +349,14 @@ namespace PhotoFinaleCore
 		/// <summary>
 		/// The viewer algorithmically selects an appropriate zoom factor to fit the image in the current viewer client rectangle.
 		/// </summary>
-		FitToViewer
+		FitToViewer,
+		/// <summary>
+		/// Sets the mode without a new fit or redraw.
+		/// </summary>
+		NoFitAdjustment,
+		Zoom = Manual,
+		Fixed = Manual,
+		Fit = FitToViewer
 	}
 
     /// <summary>
@@ -409,7 +439,8 @@ namespace PhotoFinaleCore
         /// The type has no [Flags] attribute, but 3 still prints as "Everything" because that value
         /// has its own name.
         /// </summary>
-        Everything = 3
+        Everything = 3,
+        DontDeleteDirectory = Everything
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace PhotoFinaleCore
 
 	/// </summary>
 	[Serializable()]
-	public class PhotoAlbumWebPage : PhotoCollection 
+	public partial class PhotoAlbumWebPage : PhotoCollection 
 	{
 		/// <summary>
 		/// The per-photo pages link back to this name as the album root.

@@ -10,6 +10,14 @@ namespace PhotoFinaleCore
 	/// </summary>
 	public class ResizeCommand : SimpleOpCommand
 	{
+		public ResizeCommand()
+		{
+			Name = "Resize";
+			DisplayName = "Resize Photo";
+			MenuName = "Re&size...";
+			SetViewerAvailability();
+		}
+
 		private Size resize;
 		public Size Resize
 		{

@@ -31,6 +31,15 @@ namespace PhotoFinaleCore {
         #region Constructor
         public Texture() {
         }
+
+        static Texture() {
+            textureExt = ".jpg";
+            textureNames = new ArrayList();
+            textureImages = new ImageList();
+            textureImages.ColorDepth = ColorDepth.Depth24Bit;
+            textureIconArea = new Size(64, 64);
+            textureIconImageRect = new Rectangle(4, 4, 55, 55);
+        }
         #endregion
         
         /// <summary>

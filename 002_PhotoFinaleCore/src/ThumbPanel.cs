@@ -10,7 +10,7 @@ namespace PhotoFinaleCore {
 	using BrinoVik;
 	using BrinoVik.Utils;
 
-	public class ThumbPanel : System.Windows.Forms.Panel {
+	public partial class ThumbPanel : System.Windows.Forms.Panel {
 
 		#region Enumerations and Delegates
 		
@@ -308,7 +308,7 @@ namespace PhotoFinaleCore {
 		private void CalculateDisplayMetrics() {
 			if (photoCollection == null)
 				return;
-			if (attributesDisplayed == DisplayDetail.NoDetail)
+			if (attributesDisplayed == DisplayDetail.PhotoOnly)
 				textHeight = NoTextSize;
 			else if (attributesDisplayed == DisplayDetail.SomeDetail)
 				textHeight = SomeTextSize;

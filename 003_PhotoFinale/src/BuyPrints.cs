@@ -214,12 +214,12 @@ namespace PhotoFinale
 			// and summary dialogs
 			if ( wizard.SelectedPage == wizardCustomerInformationPage )
 			{
-				// The card fields are shown when the rule is Always, when it is NonShipping while
-				// ship is checked, or when it is Shipping while ship is not checked. In every
-				// other case they are hidden.
-				if ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRules.Always ||
-					 ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRules.NonShipping && ship.Checked ) ||
-					 ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRules.Shipping && !ship.Checked ) )
+				// The card fields are shown when the rule is RequiredAlways, when it is
+				// RequiredOnlyForShippedOrders while ship is checked, or when it is
+				// RequiredOnlyForPickupOrders while ship is not checked. In every other case they are hidden.
+				if ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRule.RequiredAlways ||
+					 ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRule.RequiredOnlyForShippedOrders && ship.Checked ) ||
+					 ( orderService.DealerProfile.OrderingOptions.CreditCardRule == PhotoFinaleCore.CreditCardRule.RequiredOnlyForPickupOrders && !ship.Checked ) )
 				{
 					paymentTypeLabel.Visible = true;
 					paymentType.Visible = true;

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
 using PhotoFinaleCore;
+using License = PhotoFinaleCore.License;
 
 
 namespace PhotoFinale

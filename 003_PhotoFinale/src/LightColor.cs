@@ -80,12 +80,12 @@ namespace PhotoFinale
 			// 720x540.
 			Size rectSize = new System.Drawing.Size( Screen.PrimaryScreen.Bounds.Width / 2, Screen.PrimaryScreen.Bounds.Height / 2 );
 			Bitmap workingImage = PhotoFinaleCore.Utility.CopyBitmap( cloneImage, PhotoFinaleCore.Utility.FitRectangleWithAspectRatio( rectSize, cloneImage.Size ) );
-			original.LoadBitmap( ((Bitmap)workingImage).GetHbitmap().ToInt32() );
+			original.LoadBitmap( workingImage );
 
 			// The preview gets its own copy, so its later edits never alter the bitmap shown in
 			// the original box.
 			Bitmap cloneWorkingImage = PhotoFinaleCore.Utility.CopyBitmap( workingImage );
-			preview.LoadBitmap( ((Bitmap)cloneWorkingImage).GetHbitmap().ToInt32() );
+			preview.LoadBitmap( cloneWorkingImage );
 
 			cloneImage.Dispose();
 

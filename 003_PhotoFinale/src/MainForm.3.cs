@@ -716,7 +716,7 @@ namespace PhotoFinale
     private void menuSortTitle_Click(object sender, System.EventArgs e)
     {
 	      statusBar.Text = "Thumbnails are now sorted by Title";
-	      sortType = PhotoAttributes.Title;
+	      sortType = PhotoAttributes.MyTitle;
 	      SortThumbs();
     }
 
@@ -918,7 +918,7 @@ namespace PhotoFinale
 
           // Load the bitmap into the image thumb viewing window
           Bitmap bitmap = Image.FromHbitmap(viewer.PhotoImage.GetHBitmap());
-          Rectangle r1 = PhotoFinaleCore.Utility.FitRectangleWithAspectRatio(this.viewerThumbImage.Size, bitmap.Size);
+          Size r1 = PhotoFinaleCore.Utility.FitRectangleWithAspectRatio(this.viewerThumbImage.Size, bitmap.Size);
           Bitmap bitmap1 = PhotoFinaleCore.Utility.CopyBitmap(bitmap,r1);
           this.viewerThumbImage.Size = bitmap1.Size;
           this.viewerThumbImage.Image = bitmap1;

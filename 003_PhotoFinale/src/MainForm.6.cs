@@ -12,6 +12,7 @@ namespace PhotoFinale {
 
 	using LowLib;
 	using PhotoFinaleCore;
+	using License = PhotoFinaleCore.License;
 	using BrinoVik;
 
 	public partial class MainForm: System.Windows.Forms.Form, IMessageFilter {

@@ -9,7 +9,7 @@ namespace PhotoFinaleCore.CyneTia
         /// Default endpoint. Set Url after construction to call a different server.
         /// </summary>
         public Dealer() {
-            this.Url = "http://203.0.113.10/prosample/dealer.asmx";
+            this.Url = (string)Config.GetValue("Dealer Service URL");
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.cynetia.example/GetProfile", RequestNamespace="http://www.cynetia.example", ResponseNamespace="http://www.cynetia.example", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]

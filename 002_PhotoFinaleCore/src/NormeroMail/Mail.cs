@@ -22,7 +22,7 @@ namespace PhotoFinaleCore.NormeroMail {
         public Mail() {
             // This is the default endpoint. Set Url to another address before the first call to
             // target a different server.
-            this.Url = "http://ws.mailservices.example/MailService/Mail.asmx";
+            this.Url = (string)Config.GetValue("Mail Service URL");
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://mailservices.example/CreateMessage", RequestNamespace="http://mailservices.example/", ResponseNamespace="http://mailservices.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]

@@ -22,7 +22,7 @@ namespace PhotoFinaleCore.NormeroOrderService {
         /// This is the default endpoint. Assign Url before calling to use a different server.
         /// </summary>
         public OrderService() {
-            this.Url = "http://www.photocorp.example/ws/orderservice.asmx";
+            this.Url = (string)Config.GetValue("Order Service URL");
         }
         
         /// <summary>

@@ -21,7 +21,7 @@ namespace PhotoFinaleCore.NormeroProfile {
         public Profile() {
             // This is the default endpoint. Replace Url before the first call to point at another
             // server.
-            this.Url = "http://www.photocorp.example/ws/Profile.asmx";
+            this.Url = (string)Config.GetValue("Profile Service URL");
         }
         
         /// <summary>

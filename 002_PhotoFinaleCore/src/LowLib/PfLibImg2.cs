@@ -1,0 +1,4 @@
+// Formatter.cs imports this namespace and uses nothing from it.
+namespace PfLib.Img2
+{
+}
