@@ -133,17 +133,6 @@ namespace PhotoFinaleCore
 	}
 
 	/// <summary>
-	/// When the order form asks for a credit card.
-	/// </summary>
-	public enum CreditCardRules
-	{
-		Always,
-		Shipping,
-		NonShipping,
-		Never
-	}
-
-	/// <summary>
 	/// Indicates how the background image will be displayed.
 	/// </summary>
 	public enum WebBackgroundStyle

@@ -13,7 +13,8 @@ namespace PhotoFinaleCore
 
 		/// <summary>
 		/// Starts a new print session, the counterpart of UnInitialize: a new empty print job, the
-		/// drawing tools, the frame toolbar, and the panel shown.
+		/// drawing tools, the frame toolbar, and the panel shown. The panel fills its parent's
+		/// free area, which is where the viewer was before print mode hid it.
 		/// </summary>
 		public void Initialize()
 		{
@@ -47,6 +48,7 @@ namespace PhotoFinaleCore
 			draggingPhoto = false;
 			currentPageIndex = 0;
 
+			Dock = System.Windows.Forms.DockStyle.Fill;
 			Visible = true;
 			CalculateSizing();
 		}

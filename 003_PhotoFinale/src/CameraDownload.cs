@@ -25,13 +25,15 @@ namespace PhotoFinale
 		private System.Windows.Forms.Button next;
 		private System.Windows.Forms.Button cancel;
 
-		private MainForm owner;
 		private ArrayList photoDevices = new ArrayList();
+		/// <summary>
+		/// The camera stand-in registers with LowLib's device list once per run.
+		/// </summary>
+		private static bool camerasRegistered = false;
 
 		public CameraDownload(MainForm owner)
 		{
 			InitializeComponent();
-			this.owner = owner;
 			FindDevices();
 		}
 
@@ -43,7 +45,12 @@ namespace PhotoFinale
 			photoDevices = new ArrayList();
 			try
 			{
-				photoDevices.AddRange(LowLib.WiaDeviceManager.GetDevices());
+				if (!camerasRegistered)
+				{
+					camerasRegistered = true;
+					Stubs.Camera.FolderCamera.Register();
+				}
+				photoDevices.AddRange(new LowLib.WiaDeviceManager().GetDevices());
 			}
 			catch (Exception ex)
 			{
@@ -92,7 +99,7 @@ namespace PhotoFinale
 			deviceList.Items.Clear();
 			foreach (LowLib.PhotoDeviceInfo info in photoDevices)
 			{
-				ListViewItem item = new ListViewItem(new string[] { info.Description, info.Port });
+				ListViewItem item = new ListViewItem(new string[] { info.Description, info.Port != null ? info.Port : "" });
 				item.Tag = info;
 				deviceList.Items.Add(item);
 			}

@@ -53,6 +53,8 @@ namespace PhotoFinale
 		[STAThread]
 		static void Main() 
 		{
+			// The program is running, not the form designer: the controls' run-time code is on.
+			BrinoVik.ControlSystem.DesignMode = false;
 			MainForm mainForm = new MainForm();
 			
 			// The constructor can set Cancel when setup is abandoned; then the window never opens.

@@ -219,7 +219,7 @@ namespace PhotoFinale
           
           if (!folder.Contains(this.viewerPhotoInfo))
           {
-            this.SetViewerPhoto(null,true,false);
+            this.SetViewerPhoto((PhotoInfo)null,true,false);
           }
         }
 

@@ -604,8 +604,8 @@ namespace PhotoFinale {
 					ImageCache.MarkAsDirty(viewerPhotoInfo);
 					CommandStack.Clear();
 				}
-				// The shutdown sequence runs only once, even if closing is triggered again by
-				// Application.Exit.
+				// The shutdown sequence, and the Application.Exit that closes this form again,
+				// run only once.
 				if(shutDown == null) {
 					License.IsLicensedVersion();
 					shutDown = new ShutDown();
@@ -616,8 +616,8 @@ namespace PhotoFinale {
 					thumbPanel.StopBackgroundOperations();
 					thumbPanel.StopBackgroundDrawing();
 					PhotoFinaleCore.PhotoSystem.Shutdown();
+					Application.Exit();
 				}
-				Application.Exit();
 			}
 			catch(Exception ex) {
 				Log.Exception(ex);

@@ -265,8 +265,10 @@ namespace PhotoFinale {
 
 				dialog.Close ();
 			}
-			// Initialize may clear the brand id, so this is checked again after the update.
-			if (CoBrand.Id == 0)
+			// Initialize may clear the brand id, so this is checked again after the update. This
+			// runs before InitializeComponent, when there are no controls to change yet; the Buy
+			// Prints button is then hidden by ScaleUserInterface while the id is 0.
+			if (CoBrand.Id == 0 && fileMenu != null)
 				DisableCoBrandingUI ();
 		}
 
@@ -423,7 +425,7 @@ namespace PhotoFinale {
 					if (command.IsAvailable () == false)
 						return false;
 				}
-				if (extension == ".crw" || extension == ".raf" || extension == ".mrw" || extension == ".org" || extension == ".nef") {
+				if (extension == ".crw" || extension == ".raf" || extension == ".mrw" || extension == ".orf" || extension == ".nef") {
 					FileRawCommand command = new FileRawCommand ();
 					if (command.IsAvailable () == false)
 						return false;

@@ -282,7 +282,14 @@ namespace PhotoFinale {
 			string overlayFile = ChooseOverlayFile();
 			if (overlayFile == null) return;
 			command.OverlayFile = overlayFile;
-			viewer.LoadImage(command.Do(viewer.PhotoImage));
+			try {
+				viewer.LoadImage(command.Do(viewer.PhotoImage));
+			}
+			catch (Exception ex) {
+				// The frame file could not be read as an image.
+				Log.Exception(ex);
+				MessageBox.Show(this, ex.Message, Application.ProductName);
+			}
 			viewer.Refresh();
 		}
 
@@ -301,10 +308,10 @@ namespace PhotoFinale {
 			string overlayFile = ChooseOverlayFile();
 			if (overlayFile == null) return;
 			command.OverlayFile = overlayFile;
-			command.Do(viewer.PhotoImage);
 
 			Bitmap photo = null;
 			try {
+				command.Do(viewer.PhotoImage);
 				photo = viewer.Image;
 				using (Graphics g = Graphics.FromImage(photo)) {
 					g.DrawImage(Overlay.Image, new Rectangle(0, 0, photo.Width, photo.Height));
@@ -426,5 +433,16 @@ namespace PhotoFinale {
 		}
 
 		#endregion
+	}
+}
+namespace PhotoFinale {
+	/// <summary>
+	/// The panel that replaces the tool buttons while a tool is in use; None shows the buttons.
+	/// </summary>
+	public enum ToolMode {
+		None,
+		Print,
+		RedEye,
+		Crop
 	}
 }

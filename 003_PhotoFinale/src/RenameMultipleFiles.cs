@@ -129,15 +129,15 @@ namespace PhotoFinale
 			this.formatLabel.BackColor = System.Drawing.Color.Transparent;
 			this.formatLabel.Location = new System.Drawing.Point(12, 42);
 			this.formatLabel.Name = "formatLabel";
-			this.formatLabel.Size = new System.Drawing.Size(72, 20);
+			this.formatLabel.Size = new System.Drawing.Size(84, 20);
 			this.formatLabel.TabIndex = 1;
 			this.formatLabel.Text = "&New name:";
 			// 
 			// format
 			// 
-			this.format.Location = new System.Drawing.Point(88, 40);
+			this.format.Location = new System.Drawing.Point(100, 40);
 			this.format.Name = "format";
-			this.format.Size = new System.Drawing.Size(380, 20);
+			this.format.Size = new System.Drawing.Size(368, 20);
 			this.format.TabIndex = 2;
 			this.format.Text = "";
 			this.format.TextChanged += new System.EventHandler(this.format_TextChanged);
@@ -147,16 +147,16 @@ namespace PhotoFinale
 			this.insertLabel.BackColor = System.Drawing.Color.Transparent;
 			this.insertLabel.Location = new System.Drawing.Point(12, 72);
 			this.insertLabel.Name = "insertLabel";
-			this.insertLabel.Size = new System.Drawing.Size(72, 20);
+			this.insertLabel.Size = new System.Drawing.Size(84, 20);
 			this.insertLabel.TabIndex = 3;
 			this.insertLabel.Text = "Add to name:";
 			// 
 			// variables
 			// 
 			this.variables.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.variables.Location = new System.Drawing.Point(88, 70);
+			this.variables.Location = new System.Drawing.Point(100, 70);
 			this.variables.Name = "variables";
-			this.variables.Size = new System.Drawing.Size(300, 21);
+			this.variables.Size = new System.Drawing.Size(288, 21);
 			this.variables.TabIndex = 4;
 			// 
 			// insert

@@ -124,9 +124,9 @@ namespace PhotoFinale
 				Config.SetValue("CoBranding ID", (int)storeId.Value);
 				Config.SaveSettings();
 				// CoBrand.Initialize reads "CoBranding ID" only when there is no stored profile.
-				if (File.Exists(PhotoFinaleCore.CyneTia.DealerProfile.DefaultPath))
+				if (File.Exists(DealerProfile.DefaultPath))
 				{
-					File.Delete(PhotoFinaleCore.CyneTia.DealerProfile.DefaultPath);
+					File.Delete(DealerProfile.DefaultPath);
 				}
 				MessageBox.Show(this, "The store has been set.  Please restart Photo Finale.", Application.ProductName);
 				this.DialogResult = DialogResult.OK;

@@ -292,9 +292,7 @@ namespace PhotoFinale
 			newOptions.delaySeconds = (float) delaySeconds.Value;
 			PhotoFinaleCore.Config.SetValue("SlideShow Delay", newOptions.delaySeconds);
 			newOptions.showControls  = showControls.Checked;
-			// The value is written under a key that differs from the one the parameterless
-			// constructor reads.
-			PhotoFinaleCore.Config.SetValue("SlideShow Show Controls", newOptions.showControls);
+			PhotoFinaleCore.Config.SetValue("Show SlideShow Controls", newOptions.showControls);
 			newOptions.loop  = loop.Checked;
 			PhotoFinaleCore.Config.SetValue("SlideShow Loop", newOptions.loop);
 

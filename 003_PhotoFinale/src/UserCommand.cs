@@ -73,16 +73,28 @@ namespace PhotoFinale
 		}
 
 		/// <summary>
-		/// The first command line argument that names an existing file, or null.
+		/// The file types the program opens (UserOpenFile) and registers itself for (Options).
+		/// </summary>
+		private static readonly string[] photoExtensions = { ".jpg", ".jpeg", ".bmp", ".png", ".tif", ".tiff", ".gif", ".psd", ".jp2", ".crw", ".raf", ".mrw", ".orf", ".nef" };
+
+		/// <summary>
+		/// The first command line argument that names an existing photo file, or null.
 		/// </summary>
 		private static string CommandLinePhoto()
 		{
 			string[] args = Environment.GetCommandLineArgs();
 			for (int i = 1; i < args.Length; i++)
 			{
-				if (File.Exists(args[i]))
+				try
 				{
-					return Path.GetFullPath(args[i]);
+					if (Array.IndexOf(photoExtensions, Path.GetExtension(args[i]).ToLower()) >= 0 && File.Exists(args[i]))
+					{
+						return Path.GetFullPath(args[i]);
+					}
+				}
+				catch (ArgumentException)
+				{
+					// Not a path.
 				}
 			}
 			return null;

@@ -93,7 +93,7 @@ namespace PhotoFinale
 			this.question.Name = "question";
 			this.question.Size = new System.Drawing.Size(391, 20);
 			this.question.TabIndex = 1;
-			this.question.Text = "Welcome to Photo Finale.  What would you like to do?";
+			this.question.Text = "What would you like to do first?";
 			// 
 			// actionNone
 			// 

@@ -29,12 +29,13 @@ public class PictureButton : PictureBox
     #region Properties
 
     /// <summary>
-    /// Text
+    /// Text. Reads as "" when set to null (a glyph-only button), as a control's text does; the
+    /// window system is handed this value when the button's window is made.
     /// </summary>
     [Browsable(true)]
     public override string Text
     {
-        get {return text;}
+        get {return text == null ? "" : text;}
         set { text = value;}
     }
 
@@ -185,7 +186,7 @@ public class PictureButton : PictureBox
         else
             brush = new SolidBrush(Color.Gray);
 
-        up = new Bitmap(s.Width, s.Height,System.Drawing.Imaging.PixelFormat.Format16bppRgb555);
+        up = new Bitmap(s.Width, s.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
         Graphics g = Graphics.FromImage(up);
 
         g.DrawImage(Image,0,0,s.Width, s.Height);

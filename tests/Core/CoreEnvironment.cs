@@ -4,6 +4,9 @@ using Microsoft.Win32;
 using PhotoFinaleCore;
 using Xunit;
 
+// The tests share one process-wide core (settings, registry, caches): run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PhotoFinale.Tests.Core
 {
 	/// <summary>

@@ -19,9 +19,9 @@ namespace PhotoFinale.Tests.Order
 	/// 0.25, 8x10 at 2.99, a CD at 4.99; shipping Standard Mail 3.95 and Overnight 14.95; the card
 	/// asked for pickup orders only).
 	/// </summary>
+	[Collection("PhotoSystem")]
 	public class BuyPrintsOrderTests : IDisposable
 	{
-		private static readonly object gate = new object();
 		private readonly Process server;
 		private readonly string folder;
 		private readonly string[] photos;
@@ -29,13 +29,7 @@ namespace PhotoFinale.Tests.Order
 
 		public BuyPrintsOrderTests()
 		{
-			lock (gate)
-			{
-				if (PhotoSystem.ApplicationDataDirectory == null)
-				{
-					PhotoSystem.Initialize();
-				}
-			}
+			string unused = PhotoFinale.Tests.Core.CoreEnvironment.Root;
 			folder = Path.Combine(Path.GetTempPath(), "pf-order-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			photos = new string[] { Path.Combine(folder, "beach.jpg"), Path.Combine(folder, "hills.jpg") };

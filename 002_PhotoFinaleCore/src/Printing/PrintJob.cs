@@ -322,7 +322,8 @@ namespace PhotoFinaleCore
 
 		/// <summary>
 		/// The printer's Graphics counts in hundredths of an inch from the corner of the printable
-		/// area.
+		/// area. A landscape page that the printing system hands over upright (Mono ignores
+		/// PageSettings.Landscape) is drawn turned a quarter turn onto it.
 		/// </summary>
 		private void PrintPage(object sender, PrintPageEventArgs e)
 		{
@@ -332,9 +333,18 @@ namespace PhotoFinaleCore
 			SizeF margins;
 			e.Graphics.PageUnit = GraphicsUnit.Display;
 
+			RectangleF printable = e.PageSettings.PrintableArea;
+			SizeF hardMargins = new SizeF(e.PageSettings.HardMarginX, e.PageSettings.HardMarginY);
+			if (paper.Width > paper.Height && e.PageBounds.Width < e.PageBounds.Height)
+			{
+				e.Graphics.TranslateTransform(e.PageBounds.Width, 0);
+				e.Graphics.RotateTransform(90);
+				printable = new RectangleF(printable.Y, printable.X, printable.Height, printable.Width);
+				hardMargins = new SizeF(hardMargins.Height, hardMargins.Width);
+			}
+
 			if ((bool)Config.GetValue("Print Within Physical Margin"))
 			{
-				RectangleF printable = e.PageSettings.PrintableArea;
 				float scale = Math.Min(printable.Width / (paper.Width * 100), printable.Height / (paper.Height * 100));
 				int width = (int)(paper.Width * 100 * scale);
 				int height = (int)(paper.Height * 100 * scale);
@@ -344,7 +354,7 @@ namespace PhotoFinaleCore
 			else
 			{
 				paperRect = new Rectangle(0, 0, (int)(paper.Width * 100), (int)(paper.Height * 100));
-				margins = new SizeF(e.PageSettings.HardMarginX / 100, e.PageSettings.HardMarginY / 100);
+				margins = new SizeF(hardMargins.Width / 100, hardMargins.Height / 100);
 			}
 
 			RenderPage(page, e.Graphics, paperRect, margins, true);

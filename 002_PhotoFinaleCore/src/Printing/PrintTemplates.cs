@@ -24,12 +24,11 @@ namespace PhotoFinaleCore
 		}
 
 		/// <summary>
-		/// The templates file lives in the data folder of this library's directory, which is the
-		/// program's directory.
+		/// The templates file lives in the data folder of the program's directory.
 		/// </summary>
 		public static string FilePath
 		{
-			get { return Path.Combine(Path.Combine(Path.GetDirectoryName(typeof(PrintTemplates).Assembly.Location), "data"), FileName); }
+			get { return Path.Combine(Path.Combine(PhotoSystem.ApplicationDirectory, "data"), FileName); }
 		}
 
 		/// <summary>
