@@ -43,7 +43,9 @@ namespace PhotoFinaleCore
 			}
 
 			CoBrand.id = id;
-			// The new file is read on the next look at the profile.
+			// The new file is read on the next look at the profile; until the dealer's service has
+			// filled it the profile counts as not yet updated.
+			LastUpdated = DateTime.MinValue;
 			localProfileLoaded = false;
 			Config.SetValue("CoBranding ID", id);
 		}

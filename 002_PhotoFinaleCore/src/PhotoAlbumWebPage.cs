@@ -542,7 +542,9 @@ namespace PhotoFinaleCore
 			string style;
 
 			style = "";
-			style += "color:" + color.Name + ";";
+			// ToHtml: a colour picked in the colour dialog has no name, and Name would give its
+			// ARGB digits ("ff0080ff"), which is no HTML colour.
+			style += "color:" + ColorTranslator.ToHtml(color) + ";";
 
 			style += "font-family:" + font.Name + ";";
 			style += "font-size:";
@@ -824,7 +826,7 @@ namespace PhotoFinaleCore
 			}
 			else
 			{
-				s = "bgcolor=" + this.backgroundColor.Name + " ";
+				s = "bgcolor=" + ColorTranslator.ToHtml(this.backgroundColor) + " ";
 			}
 
 			return s;

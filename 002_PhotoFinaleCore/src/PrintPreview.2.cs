@@ -49,6 +49,9 @@ namespace PhotoFinaleCore
 			currentPageIndex = 0;
 
 			Dock = System.Windows.Forms.DockStyle.Fill;
+			// Photo files dragged onto a frame (the working photo's thumbnail) are taken by
+			// OnDragOver/OnDragDrop.
+			AllowDrop = true;
 			Visible = true;
 			CalculateSizing();
 		}

@@ -253,8 +253,6 @@ namespace PhotoFinaleCore
 					// the ratio text is the current ratio.
 					ratioText = constraint.Width.ToString("######.##") + " x " + constraint.Height.ToString("######.##") + " ratio";
 
-					DisplayStatus();
-
 					// default selection, in the middle of the viewer.
 					// new size is half viewer size
 					SizeF newSize = new SizeF(viewer.Width / 2, viewer.Height / 2);
@@ -274,6 +272,7 @@ namespace PhotoFinaleCore
 					dragTracker = dragStart;
 					selectionRect.Location = newLocation;
 					selectionRect.Size = newSize;
+					DisplayStatus();
 
 					// Start the animation loop, to drat the dashed lines.
 					StartTimer();

@@ -63,8 +63,9 @@ namespace PhotoFinaleCore {
         public static void ShowTutorials() {
             try {
                 string web = @"http://www.normero.example/tutorial.htm";
-                // Process.Start with a URL opens it in the user's default browser.
-                System.Diagnostics.Process.Start(web);
+                // xdg-open opens the address in the desktop's browser; Mono's Process.Start
+                // does not open an address by itself.
+                System.Diagnostics.Process.Start("xdg-open", web);
             }
             catch (Exception ex) {
                 Log.Exception(ex);

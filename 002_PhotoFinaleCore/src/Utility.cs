@@ -377,9 +377,14 @@ namespace PhotoFinaleCore
 				return Size.Empty;
 			using (Bitmap bitmap = new Bitmap(1, 1))
 			using (Graphics g = Graphics.FromImage(bitmap))
+			// libgdiplus rounds each letter's width to whole pixels, so the text is measured ten
+			// times as large. GDI+ on Windows also adds 1/6 em at each end; the web pages' spans
+			// leave room by that, so the browser does not wrap them.
+			using (Font large = new Font(font.FontFamily, font.Size * 10, font.Style, font.Unit))
 			{
-				SizeF size = g.MeasureString(text, font, maxWidth);
-				return new Size((int)Math.Ceiling(size.Width), (int)Math.Ceiling(size.Height));
+				SizeF size = g.MeasureString(text, large, maxWidth * 10);
+				float padding = font.SizeInPoints * g.DpiX / 72f / 3f;
+				return new Size((int)Math.Ceiling(Math.Min(size.Width / 10 + padding, maxWidth)), (int)Math.Ceiling(size.Height / 10));
 			}
 		}
 

@@ -135,8 +135,8 @@ namespace PhotoFinale
 				e.Cancel = true;
 				return;
 			}
-			// The card number, expiry and code are checked only while the card field is visible.
-			// The code check that follows applies even when the code box is hidden.
+			// The card number, expiry and code are checked only while the card field is visible;
+			// the code only where the payment method asks for one (its box is shown).
 			if (this.creditCardNumber.Visible)
 			{
 				if (!Utility.IsValidCreditCardNumber(creditCardNumber.Text))
@@ -164,7 +164,7 @@ namespace PhotoFinale
 					}
 
 				}
-				if (!Utility.IsValidCcv(this.ccv.Text))
+				if (this.ccv.Visible && !Utility.IsValidCcv(this.ccv.Text))
 				{
 					MessageBox.Show("Please enter your credit card verification code before completing this order.  For help understanding what this is, click 'What's this?'.",
 						"Verification Code Incomplete");

@@ -1155,6 +1155,7 @@ namespace PhotoFinale
 			this.paymentType.Name = "paymentType";
 			this.paymentType.Size = new System.Drawing.Size(161, 28);
 			this.paymentType.TabIndex = 19;
+			this.paymentType.SelectedIndexChanged += new System.EventHandler(this.paymentType_SelectedIndexChanged);
 			// 
 			// paymentTypeLabel
 			// 

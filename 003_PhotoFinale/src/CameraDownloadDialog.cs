@@ -152,7 +152,7 @@ namespace PhotoFinale
 			this.browseDir.BackColor = System.Drawing.SystemColors.Control;
 			this.browseDir.Location = new System.Drawing.Point(243, 109);
 			this.browseDir.Name = "browseDir";
-			this.browseDir.Size = new System.Drawing.Size(64, 21);
+			this.browseDir.Size = new System.Drawing.Size(64, 23);
 			this.browseDir.TabIndex = 20;
 			this.browseDir.Text = "Browse...";
 			this.browseDir.Click += new System.EventHandler(this.browseDir_Click);

@@ -222,7 +222,7 @@ namespace PhotoFinale
 			// 
 			label3.Location = new System.Drawing.Point(18, 250);
 			label3.Name = "label3";
-			label3.Size = new System.Drawing.Size(134, 13);
+			label3.Size = new System.Drawing.Size(134, 15);
 			label3.TabIndex = 3;
 			label3.Text = "Size:";
 			// 
@@ -242,7 +242,7 @@ namespace PhotoFinale
 			// 
 			label5.Location = new System.Drawing.Point(17, 19);
 			label5.Name = "label5";
-			label5.Size = new System.Drawing.Size(191, 11);
+			label5.Size = new System.Drawing.Size(191, 15);
 			label5.TabIndex = 2;
 			label5.Text = "E-mail Address to Send to:";
 			// 
@@ -281,7 +281,7 @@ namespace PhotoFinale
 			to.BackColor = System.Drawing.SystemColors.Control;
 			to.Location = new System.Drawing.Point(17, 39);
 			to.Name = "to";
-			to.Size = new System.Drawing.Size(35, 19);
+			to.Size = new System.Drawing.Size(35, 23);
 			to.TabIndex = 1;
 			to.Text = "To:";
 			to.Click += new System.EventHandler(this.To_Click);
@@ -437,10 +437,12 @@ namespace PhotoFinale
 			{
 				// WebException is reported separately as a connection problem. All other failures,
 				// including the MAPI logon and send errors, get the general message.
+				if (progressDialog != null) progressDialog.Close();
 				MessageBox.Show(this, "There was a problem connecting to the Internet.  The e-mail message could not be sent", Application.ProductName);
 			}
 			catch (Exception)
 			{
+				if (progressDialog != null) progressDialog.Close();
 				MessageBox.Show(this, "The e-mail message could not be sent.", Application.ProductName);
 			}
 		}
@@ -476,6 +478,8 @@ namespace PhotoFinale
 
 				if (!Utility.IsValidEMail(recipientAddresses[i]))
 				{
+					// parsed again on the next Send, not taken for an address book pick
+					recipientAddresses = null;
 					MessageBox.Show("Please enter a valid e-mail address.", Application.ProductName);
 					return false;
 				}

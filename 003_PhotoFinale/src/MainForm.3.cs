@@ -33,6 +33,7 @@ namespace PhotoFinale
     protected override void OnSizeChanged(EventArgs e)
     {
       base.OnSizeChanged(e);
+      if (constructorComplete) this.ScaleUserInterface();
       SetViewerDimensions();
     }
 
@@ -117,7 +118,7 @@ namespace PhotoFinale
       // dialog reports in Url.
       if (DialogResult.OK == d.ShowDialog())
       {
-        System.Diagnostics.Process process = System.Diagnostics.Process.Start(d.Url);
+        System.Diagnostics.Process process = System.Diagnostics.Process.Start("xdg-open", d.Url);
       }
     }
 
@@ -682,7 +683,7 @@ namespace PhotoFinale
             return;
           }
           PhotoFinaleCore.Log.Trace("BuyPrints launching URL: " + CoBrand.OrderUrl);
-          System.Diagnostics.Process childProcess = System.Diagnostics.Process.Start(CoBrand.OrderUrl);
+          System.Diagnostics.Process childProcess = System.Diagnostics.Process.Start("xdg-open", CoBrand.OrderUrl);
         }
 
       }
@@ -978,6 +979,7 @@ namespace PhotoFinale
         thumbPanel.PhotoCollection.SortField = this.sortType;
         thumbPanel.PhotoCollection.Save();
         this.thumbPanel.InvalidateDisplay();
+        ValidateSortMenu(this.sortType);
       }
     }
 

@@ -291,6 +291,9 @@ namespace PhotoFinale {
 					toolPanelBaseLocation [i].Y = b.Top;
 				}
 			}
+			// Mono paints no form whose children cover it, so OnPaint's scaling (which builds the
+			// button faces) is run once here.
+			ScaleUserInterface ();
 
 			SlideShowCommand slideShow = new SlideShowCommand ();
 			// The asterisk is only appended once, so calling this again does not stack markers.

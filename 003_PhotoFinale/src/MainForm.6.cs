@@ -443,6 +443,15 @@ namespace PhotoFinale {
 				// Returning true stops the message from being dispatched any further.
 				return true;
 			}
+			// F1 in a dialog asks for its help topic (HelpRequested); Windows raises that
+			// through WM_HELP, Mono does not, so the dialog the key went to is asked here.
+			Control target = m.Msg == 0x100 && (int)m.WParam == (int)Keys.F1 ? Control.FromHandle(m.HWnd) : null;
+			Form dialog = target != null ? target.FindForm() : null;
+			if (dialog != null && dialog != this) {
+				typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(dialog, new object[] { new HelpEventArgs(Control.MousePosition) });
+				return true;
+			}
 			return false;
 		}
 

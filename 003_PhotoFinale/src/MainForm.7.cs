@@ -399,7 +399,7 @@ namespace PhotoFinale {
 					RunOnUIThread(delegate {
 						UpgradeNotify d = new UpgradeNotify(text, downloadUrl, PhotoSystem.LearnMoreUrl, true);
 						if (d.ShowDialog(this) == DialogResult.OK) {
-							Process.Start(d.Url);
+							Process.Start("xdg-open", d.Url);
 						}
 					});
 				}

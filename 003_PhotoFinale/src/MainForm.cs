@@ -311,6 +311,7 @@ namespace PhotoFinale
 			InitializeEventHandlers();
 			InitializeDetailsDisplayed();
 			InitializeColorPreferences();
+			viewer.UseHighQuality = (bool)Config.GetValue("Viewer High Quality");
 			// Undo recording is only enabled after the lists and handlers are built, so filling
 			// the lists is never recorded as an edit.
 			CommandStack.UndoEnabled = true;
@@ -375,7 +376,12 @@ namespace PhotoFinale
 				}
 				if (result == DialogResult.OK && saveConfirm.PhotoFolderAdded)
 				{
+					// The rebuilt list selects a folder; the viewer must not follow it to another
+					// photo (and prompt again) while this one is being replaced.
+					bool following = changingFolder;
+					changingFolder = true;
 					PopulatePhotoFolderList();
+					changingFolder = following;
 				}
 				ImageCache.MarkAsDirty(viewerPhotoInfo);
 				thumbPanel.InvalidateDisplay();
@@ -462,7 +468,12 @@ namespace PhotoFinale
 				}
 				if (result == DialogResult.OK && saveConfirm.PhotoFolderAdded)
 				{
+					// The rebuilt list selects a folder; the viewer must not follow it to another
+					// photo (and prompt again) while this one is being replaced.
+					bool following = changingFolder;
+					changingFolder = true;
 					PopulatePhotoFolderList();
+					changingFolder = following;
 				}
 				ImageCache.MarkAsDirty(viewerPhotoInfo);
 				thumbPanel.InvalidateDisplay();

@@ -8,8 +8,8 @@ namespace PhotoFinale
 
 	/// <summary>
 	/// Support dialog (Ctrl+Shift+F7) that sets the store (co-brand) number the program orders
-	/// prints from. The number goes into "CoBranding ID" and the stored dealer profile is dropped,
-	/// so the next start sets the store up from that number; 0 removes the store.
+	/// prints from. The number is stored (CoBrand.SaveID) and the dealer's profile fetched from its
+	/// service at once; 0 removes the store from the next start on.
 	/// </summary>
 	public class SetStore : System.Windows.Forms.Form
 	{
@@ -121,14 +121,38 @@ namespace PhotoFinale
 		{
 			try
 			{
-				Config.SetValue("CoBranding ID", (int)storeId.Value);
-				Config.SaveSettings();
-				// CoBrand.Initialize reads "CoBranding ID" only when there is no stored profile.
-				if (File.Exists(DealerProfile.DefaultPath))
+				int id = (int)storeId.Value;
+				if (id == 0)
 				{
-					File.Delete(DealerProfile.DefaultPath);
+					Config.SetValue("CoBranding ID", 0);
+					Config.SaveSettings();
+					if (File.Exists(DealerProfile.DefaultPath))
+					{
+						File.Delete(DealerProfile.DefaultPath);
+					}
+					MessageBox.Show(this, "The store has been removed.  Please restart Photo Finale.", Application.ProductName);
 				}
-				MessageBox.Show(this, "The store has been set.  Please restart Photo Finale.", Application.ProductName);
+				else
+				{
+					// The id is stored, then the dealer's profile is fetched at once, as the
+					// co-brand check at start does.
+					CoBrand.SaveID(id);
+					Config.SetValue("Last CoBrand Update Check", DateTime.Now);
+					Config.SaveSettings();
+					ProgressCommandDialog dialog = new ProgressCommandDialog("Checking for updates", false);
+					dialog.Show();
+					Application.DoEvents();
+					CoBrand.Initialize();
+					dialog.Close();
+					if (CoBrand.Initialized)
+					{
+						MessageBox.Show(this, "The store has been set to " + CoBrand.Name + ".", Application.ProductName);
+					}
+					else
+					{
+						MessageBox.Show(this, "The store has been set.  Its details could not be fetched now; Photo Finale will try again when it next starts.", Application.ProductName);
+					}
+				}
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}

@@ -106,12 +106,29 @@ namespace PhotoFinale
 
 			// start showing
 			frame = first;
-			System.Threading.TimerCallback advanceframeCallback = new System.Threading.TimerCallback(this.AdvanceSlide);
+			System.Threading.TimerCallback advanceframeCallback = OnUIThread(this.AdvanceSlide);
 			// A due time of 0 shows the first slide at once. The period is the delay in ms, so 5 s
 			// gives 5000.
 			advanceframe = new System.Threading.Timer(advanceframeCallback, null, 0, (int)(optionsData.delaySeconds * 1000f));
-			System.Threading.TimerCallback countdownCallback = new System.Threading.TimerCallback(this.CountDown);
+			System.Threading.TimerCallback countdownCallback = OnUIThread(this.CountDown);
 			countdown = new System.Threading.Timer(countdownCallback, null, 0, delaytick);
+		}
+
+		/// <summary>
+		/// The timers tick on pool threads; the slides, the labels and Close belong to the form's
+		/// thread, so each tick is passed there. Ticks that arrive after the show has closed or
+		/// been paused are dropped.
+		/// </summary>
+		private System.Threading.TimerCallback OnUIThread(System.Threading.TimerCallback callback)
+		{
+			return delegate(object state)
+			{
+				try
+				{
+					BeginInvoke((MethodInvoker)delegate { if (!closing && Visible && !IsDisposed && !pause.Checked) callback(state); });
+				}
+				catch (InvalidOperationException) {}
+			};
 		}
 
 		private void SlideShow_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

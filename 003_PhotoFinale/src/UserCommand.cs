@@ -228,7 +228,9 @@ namespace PhotoFinale
 		{
 			try
 			{
-				Process.Start(file);
+				// xdg-open opens the page in the desktop's browser; Mono's Process.Start runs the
+				// file itself.
+				Process.Start("xdg-open", "\"" + file + "\"");
 			}
 			catch (Exception ex)
 			{

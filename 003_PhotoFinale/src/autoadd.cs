@@ -249,6 +249,7 @@ namespace PhotoFinale {
 			this.Text = "Find and Add New Photo Folders";
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.HelpRequested_Click);
 			this.Activated += new System.EventHandler(this.AutoFind_Activated);
+			this.Shown += new System.EventHandler(this.AutoFind_Activated);
 			this.ResumeLayout(false);
 
 		}

@@ -15,7 +15,7 @@ namespace BrinoVik
 		// A sorted list of all the available colors.
 
 		private static SortedList	colorList;
-		private static	ImageList	imageColorSelectorBaseData;
+		private static	ImageList	imageColorSelectorBaseData = new ImageList();
 
 
 		/// <summary>

@@ -194,10 +194,12 @@ namespace BrinoVik
 			{
 			
 				// KeyState bit 1 is the left button and 8 is Ctrl. Only these exact values set an
-				// effect, so Ctrl+Shift keeps the previous one.
-				if (e.KeyState == 1+8)
+				// effect, so Ctrl+Shift keeps the previous one. Mono passes 0 while dragging, so
+				// then the state is read from the mouse and the keyboard.
+				int keyState = e.KeyState != 0 ? e.KeyState : ((MouseButtons & MouseButtons.Left) != 0 ? 1 : 0) + ((ModifierKeys & Keys.Control) != 0 ? 8 : 0);
+				if (keyState == 1+8)
 					e.Effect  = DragDropEffects.Copy;		// CTRL pressed = COPY
-				else if (e.KeyState == 1)
+				else if (keyState == 1)
 					e.Effect  = DragDropEffects.Move;		// No key pressed = MOVE
 			}
 			else

@@ -186,7 +186,8 @@ public class PictureButton : PictureBox
         else
             brush = new SolidBrush(Color.Gray);
 
-        up = new Bitmap(s.Width, s.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+        // 32 bpp: Mono's double-buffered PictureBox draws no 24 bpp bitmap.
+        up = new Bitmap(s.Width, s.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         Graphics g = Graphics.FromImage(up);
 
         g.DrawImage(Image,0,0,s.Width, s.Height);
@@ -432,9 +433,8 @@ public class PictureButton : PictureBox
 
     protected override void OnMouseEnter(EventArgs e)
     {
-        // Capture mouse to have access to the leave event ( a bit weird but works)
-        Capture = true;
-
+        // The leave event arrives without capturing the mouse; a capture held while the button is
+        // hidden or moved from under the pointer would take the next click anywhere.
         TimerCallback t = new TimerCallback(AnimateHover);
         // The first tick fires at once, then every 50 ms.
         hoverTimer = new System.Threading.Timer(t, null, 0 , 50);

@@ -19,7 +19,8 @@ namespace BrinoVik
                 if (in_initialDirectory != null && Directory.Exists(in_initialDirectory))
                     dialog.InitialDirectory = in_initialDirectory;
                 dialog.Filter = in_filter.TrimEnd(';', '|');
-                dialog.CheckFileExists = in_checkFileExists;
+                // a save dialog names a file to be made: requiring it to exist would refuse every new name
+                dialog.CheckFileExists = false;
                 dialog.CheckPathExists = in_checkPathExists;
                 dialog.OverwritePrompt = in_overwritePrompt;
                 dialog.AddExtension = in_addExtension;

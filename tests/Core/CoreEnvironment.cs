@@ -78,10 +78,14 @@ namespace PhotoFinale.Tests.Core
 					key.DeleteValue(StampValue, false);
 				else
 					key.SetValue(StampValue, stamp);
+				key.Close();
 				action();
 			}
 			finally
 			{
+				// Mono drops a key's handle for every holder when any one of them closes it, so
+				// the key is opened again after the action.
+				key = Registry.LocalMachine.CreateSubKey(StampKey);
 				if (previous == null)
 					key.DeleteValue(StampValue, false);
 				else

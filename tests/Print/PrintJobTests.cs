@@ -35,6 +35,8 @@ namespace PhotoFinale.Tests.Print
 
 			PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
 			Assert.Equal(2, pages.Length);
+			// "Auto Set Printer Paper Size": the printer's paper is the layout's 8.5 x 11 sheet.
+			Assert.Equal(new Size(850, 1100), new Size(document.DefaultPageSettings.PaperSize.Width, document.DefaultPageSettings.PaperSize.Height));
 			// The pages are drawn in hundredths of an inch from the sheet's corner.
 			using (Bitmap first = new Bitmap(pages[0].Image))
 			using (Bitmap second = new Bitmap(pages[1].Image))

@@ -1,7 +1,7 @@
 // LowSystem: operating-system services of the program.
 // Replacement of Windows shell services (Windows HTML Help and SystemParametersInfo do not exist
-// here): HtmlHelpContents, HtmlHelpIndex and HtmlHelpSearch open the help file with the desktop's
-// own viewer through xdg-open; SetDesktopWallPaper sets the desktop background through gsettings
+// here): HtmlHelpContents, HtmlHelpIndex and HtmlHelpSearch open the help, shipped as HTML pages,
+// in the desktop's browser through xdg-open; SetDesktopWallPaper sets the desktop background through gsettings
 // (GNOME) or xfconf-query (Xfce), where the desktop offers it. BFFSetSelection goes to the folder
 // browser replacement in BrinoVik.Win32.
 using System;
@@ -12,30 +12,38 @@ namespace LowLib
 {
 	public class LowSystem
 	{
-		/// <summary>Opens the help file; a "file.chm::/topic.htm" path opens the file.</summary>
+		/// <summary>Opens the help's contents page; a "file.chm::/topic.htm" path opens that topic.</summary>
 		public static void HtmlHelpContents(string path)
 		{
-			OpenHelp(path);
+			OpenHelp(path, "index.htm");
 		}
 
 		public static void HtmlHelpIndex(string path)
 		{
-			OpenHelp(path);
+			OpenHelp(path, "keywords.htm");
 		}
 
 		public static void HtmlHelpSearch(string path)
 		{
-			OpenHelp(path);
+			OpenHelp(path, "keywords.htm");
 		}
 
-		private static void OpenHelp(string path)
+		/// <summary>
+		/// The help file "dir/name.chm" ships as HTML pages in the folder "dir/name": the topic a
+		/// "::/topic.htm" suffix names, else the given page, opens in the desktop's browser.
+		/// </summary>
+		private static void OpenHelp(string path, string page)
 		{
 			path = path.Replace('\\', Path.DirectorySeparatorChar);
 			int topic = path.IndexOf("::");
 			if (topic >= 0)
+			{
+				page = path.Substring(topic + 2).TrimStart('/');
 				path = path.Substring(0, topic);
+			}
+			path = Path.Combine(Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path)), page);
 			if (!File.Exists(path))
-				throw new FileNotFoundException("The help file is missing.", path);
+				throw new FileNotFoundException("The help page is missing.", path);
 			Process.Start(new ProcessStartInfo("xdg-open", Quote(path)) { UseShellExecute = false });
 		}
 

@@ -196,7 +196,9 @@ namespace PhotoFinaleCore
 		private Image GetPreviewImage(PhotoInfo photoInfo)
 		{
 			string path = photoInfo.FileInfo.FullName;
-			Image image = (Image)previewImages[path];
+			// A file written again (a frame put on the working photo) is read anew.
+			string key = path + "|" + File.GetLastWriteTimeUtc(path).Ticks;
+			Image image = (Image)previewImages[key];
 			if (image != null)
 				return image;
 
@@ -219,7 +221,7 @@ namespace PhotoFinaleCore
 			{
 				image = full;
 			}
-			previewImages[path] = image;
+			previewImages[key] = image;
 			return image;
 		}
 
@@ -293,6 +295,10 @@ namespace PhotoFinaleCore
 			printPageIndex = 0;
 			if (PageCount == 0)
 				e.Cancel = true;
+			else
+				// Mono prints the whole document on the paper of DefaultPageSettings and takes no
+				// paper size from QueryPageSettings, so the first page's paper is set there too.
+				SetPaperSize(((PrintDocument)sender).DefaultPageSettings, GetPage(0).pageLayout);
 		}
 
 		private void QueryPageSettings(object sender, QueryPageSettingsEventArgs e)
@@ -301,19 +307,27 @@ namespace PhotoFinaleCore
 				return;
 			PageLayout layout = GetPage(printPageIndex).pageLayout;
 			e.PageSettings.Landscape = layout.Orientation == PageOrientation.Landscape;
+			SetPaperSize(e.PageSettings, layout);
+		}
 
+		/// <summary>
+		/// With "Auto Set Printer Paper Size", the printer's paper of the layout's size, if it
+		/// has one.
+		/// </summary>
+		private static void SetPaperSize(PageSettings pageSettings, PageLayout layout)
+		{
 			if ((bool)Config.GetValue("Auto Set Printer Paper Size"))
 			{
 				// Paper sizes are in hundredths of an inch, in portrait.
 				SizeF paper = layout.PaperSize;
 				int shortSide = (int)Math.Round(Math.Min(paper.Width, paper.Height) * 100);
 				int longSide = (int)Math.Round(Math.Max(paper.Width, paper.Height) * 100);
-				foreach (PaperSize paperSize in e.PageSettings.PrinterSettings.PaperSizes)
+				foreach (PaperSize paperSize in pageSettings.PrinterSettings.PaperSizes)
 				{
 					if (Math.Abs(Math.Min(paperSize.Width, paperSize.Height) - shortSide) <= 5 &&
 						Math.Abs(Math.Max(paperSize.Width, paperSize.Height) - longSide) <= 5)
 					{
-						e.PageSettings.PaperSize = paperSize;
+						pageSettings.PaperSize = paperSize;
 						break;
 					}
 				}

@@ -1,0 +1,138 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using PhotoFinaleCore;
+using PhotoFinale.Tests.App;
+using Xunit;
+
+namespace PhotoFinale.Tests.Devices
+{
+	/// <summary>
+	/// Downloading from a camera or a memory card with CameraDownloadDialog: the new target folder
+	/// under the base directory, the prefix numbering of camera photos, the removal of the folder
+	/// when the user cancels, and which card folders are copied.
+	/// </summary>
+	[Collection("PhotoSystem")]
+	public class CameraTransferTests : IDisposable
+	{
+		private readonly string dir;
+		private readonly string baseDir;
+
+		public CameraTransferTests()
+		{
+			string unused = PhotoFinale.Tests.Core.CoreEnvironment.Root;
+			dir = Path.Combine(Path.GetTempPath(), "pf-devices-" + Guid.NewGuid().ToString("N"));
+			baseDir = Path.Combine(dir, "Pictures");
+			Directory.CreateDirectory(baseDir);
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(dir, true); } catch {}
+		}
+
+		private static void WriteJpeg(string path, int width, int height)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+				bitmap.Save(path, ImageFormat.Jpeg);
+		}
+
+		/// <summary>The camera stand-in on a folder of three photos, as LowLib lists it.</summary>
+		private LowLib.PhotoDeviceInfo Camera()
+		{
+			string cameraDir = Path.Combine(dir, "camera");
+			for (int i = 1; i <= 3; i++)
+				WriteJpeg(Path.Combine(Path.Combine(cameraDir, "DCIM"), "IMG_000" + i + ".jpg"), 40, 30);
+			object previous = Config.GetValue("Camera Folder");
+			Config.SetValue("Camera Folder", cameraDir);
+			Stubs.Camera.FolderCamera.Register();
+			Config.SetValue("Camera Folder", previous);
+			foreach (LowLib.PhotoDeviceInfo info in new LowLib.WiaDeviceManager().GetDevices())
+			{
+				if (info.Id == "folder-camera:" + Path.GetFullPath(cameraDir))
+					return info;
+			}
+			throw new InvalidOperationException("The camera was not registered.");
+		}
+
+		/// <summary>The dialog for one device, saving into baseDir/subDir.</summary>
+		private CameraDownloadDialog Dialog(LowLib.PhotoDeviceInfo device, string subDir)
+		{
+			CameraDownloadDialog dlg = new CameraDownloadDialog(new ArrayList(new object[] { device }), new TwainLib.Twain());
+			AppEnvironment.Field<Label>(dlg, "baseDir").Text = baseDir;
+			AppEnvironment.Field<TextBox>(dlg, "subDir").Text = subDir;
+			return dlg;
+		}
+
+		/// <summary>OK, with every dialog it opens (the camera's picture list, messages) answered.</summary>
+		private static void Transfer(CameraDownloadDialog dlg, DialogResult answer)
+		{
+			using (new ModalAnswer(answer))
+				AppEnvironment.Click(dlg, "ok_Click");
+		}
+
+		[Fact]
+		public void CameraPhotosGoIntoANewFolderNumberedWithTheTransferPrefix()
+		{
+			Directory.CreateDirectory(Path.Combine(baseDir, "Trip"));
+			CameraDownloadDialog dlg = Dialog(Camera(), "Trip");
+			dlg.TransferPrefix = "Beach";
+
+			Transfer(dlg, DialogResult.OK);
+
+			Assert.Equal(DialogResult.OK, dlg.DialogResult);
+			Assert.Single(dlg.TargetFolders);
+			string target = ((TargetFolder)dlg.TargetFolders[0]).Path;
+			Assert.Equal(Path.Combine(baseDir, "Trip (2)"), target);
+			string[] files = Directory.GetFiles(target);
+			Array.Sort(files);
+			Assert.Equal(new string[] { "Beach 001.jpg", "Beach 002.jpg", "Beach 003.jpg" }, Array.ConvertAll(files, Path.GetFileName));
+			dlg.Dispose();
+		}
+
+		[Fact]
+		public void CancellingTheCameraPictureListRemovesTheFolderMadeForIt()
+		{
+			CameraDownloadDialog dlg = Dialog(Camera(), "Party");
+
+			Transfer(dlg, DialogResult.Cancel);
+
+			Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+			Assert.False(Directory.Exists(Path.Combine(baseDir, "Party")));
+			Assert.Empty(Directory.GetDirectories(baseDir));
+			dlg.Dispose();
+		}
+
+		[Fact]
+		public void CardTransferCopiesOnlyTheFoldersOfFullSizePhotos()
+		{
+			string card = Path.Combine(dir, "card");
+			WriteJpeg(Path.Combine(Path.Combine(card, "DCIM"), "DSC1.jpg"), 800, 600);
+			WriteJpeg(Path.Combine(Path.Combine(card, "DCIM"), "DSC2.jpg"), 800, 600);
+			// the camera's postcard-size copies
+			WriteJpeg(Path.Combine(Path.Combine(card, "SMALL"), "DSC1.jpg"), 160, 120);
+			LowLib.PhotoDeviceInfo device = new LowLib.PhotoDeviceInfo();
+			device.Type = LowLib.PhotoDeviceType.FlashMemory;
+			device.Name = "Card Reader";
+			device.Description = "Card Reader (" + card + ")";
+			device.Id = card;
+			device.Port = card;
+			CameraDownloadDialog dlg = Dialog(device, "Card");
+
+			Transfer(dlg, DialogResult.OK);
+
+			Assert.Equal(DialogResult.OK, dlg.DialogResult);
+			Assert.Single(dlg.TargetFolders);
+			string target = ((TargetFolder)dlg.TargetFolders[0]).Path;
+			Assert.Equal(Path.Combine(baseDir, "Card"), target);
+			string[] files = Directory.GetFiles(target);
+			Array.Sort(files);
+			Assert.Equal(new string[] { "DSC1.jpg", "DSC2.jpg" }, Array.ConvertAll(files, Path.GetFileName));
+			dlg.Dispose();
+		}
+	}
+}
