@@ -701,13 +701,22 @@ namespace PhotoFinaleCore
 
 		#region Web
 
+		/// <summary>
+		/// True while a network interface other than the loopback one is up (Mono's
+		/// GetIsNetworkAvailable also counts the loopback interface).
+		/// </summary>
 		public static bool InternetConnected
 		{
 			get
 			{
 				try
 				{
-					return NetworkInterface.GetIsNetworkAvailable();
+					foreach (NetworkInterface network in NetworkInterface.GetAllNetworkInterfaces())
+					{
+						if (network.NetworkInterfaceType != NetworkInterfaceType.Loopback && network.OperationalStatus == OperationalStatus.Up)
+							return true;
+					}
+					return false;
 				}
 				catch (Exception ex)
 				{

@@ -187,6 +187,9 @@ namespace PhotoFinale
 
     private void photoFolderListBox_DragDrop(object sender, DragEventArgs e)
     {
+      // Mono reports no keys with a drop, so a held Ctrl key (copy) is read from the keyboard.
+      if (e.KeyState == 0 && (ModifierKeys & Keys.Control) != 0)
+        e = new DragEventArgs(e.Data, 8, e.X, e.Y, e.AllowedEffect, e.Effect);
       // Only file-system drops are handled; any other data format is ignored.
       if (e.Data.GetDataPresent(DataFormats.FileDrop))
       {

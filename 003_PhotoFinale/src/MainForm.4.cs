@@ -30,6 +30,7 @@ namespace PhotoFinale {
 			if(DialogResult.OK == dlg.ShowDialog(this)) {
 				RenameFile(photoInfo, dlg.NewNameSelected);
 			}		
+			dlg.Dispose(); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 		}
 
 
@@ -681,16 +682,16 @@ namespace PhotoFinale {
 
 		private void CopyThumb() {
 			System.Drawing.Bitmap bitmap = PhotoFinaleCore.Utility.CreateThumbnail(contextMenuThumbPhoto, thumbPanel.ThumbSize);
-			System.Windows.Forms.Clipboard.SetDataObject(bitmap);
+			Stubs.Clipboard.PictureClipboard.SetDataObject(bitmap);
 		}
 
 		private void CopyViewer() {
-			System.Windows.Forms.Clipboard.SetDataObject(viewer.ScaledImage);
+			Stubs.Clipboard.PictureClipboard.SetDataObject(viewer.ScaledImage);
 		}
 
 		private void CopyPhoto() {
 			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(viewer.Image);
-			System.Windows.Forms.Clipboard.SetDataObject(bitmap);
+			Stubs.Clipboard.PictureClipboard.SetDataObject(bitmap);
 		}
 
 		private void ViewerPasteOrDrop(IDataObject dataObject) {
@@ -705,7 +706,7 @@ namespace PhotoFinale {
 				}
 
 				else if(dataObject.GetDataPresent(DataFormats.Bitmap)) {
-					string photoPath = PhotoSystem.ApplicationDataDirectory + "\\Image From Clipboard.bmp";
+					string photoPath = Path.Combine(PhotoSystem.ApplicationDataDirectory, "Image From Clipboard.bmp");
 					// The clipboard image always goes to the same file, which is overwritten on
 					// each paste.
 					if(File.Exists(photoPath)) {
@@ -736,7 +737,7 @@ namespace PhotoFinale {
 		}
 
 		private void editMenu_PastePhoto_Click(object sender, System.EventArgs e) {
-			IDataObject dataObject = Clipboard.GetDataObject();
+			IDataObject dataObject = Stubs.Clipboard.PictureClipboard.GetDataObject();
 			ViewerPasteOrDrop(dataObject);
 		}
 

@@ -24,6 +24,7 @@ namespace PhotoFinale {
 
 			RenameFolder dlg = new RenameFolder (folder.Path);
 			dlg.ShowDialog (this);
+			dlg.Dispose (); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 
 			if (dlg.DialogResult == DialogResult.OK) {
 				// The folder is dropped from the archive and the list before the move; if
@@ -653,6 +654,7 @@ namespace PhotoFinale {
 			thumbPanel.RedrawEnabled = false;
 			RenameMultipleFiles dlg = new RenameMultipleFiles (thumbPanel.PhotoCollection, thumbPanel.SelectedPhotos, thumbPanel.PhotoCollection.Name);
 			dlg.ShowDialog (this);
+			dlg.Dispose (); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 			thumbPanel.RedrawEnabled = true;
 		}
 

@@ -36,6 +36,7 @@ namespace PhotoFinale {
 			thumbPanel.RedrawEnabled = false;
 			RenameMultipleFiles rename = new RenameMultipleFiles(folder, null, folder.Name);
 			rename.ShowDialog(this);
+			rename.Dispose(); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 			thumbPanel.RedrawEnabled = true;
 		}
 		void photoFoldersListContextMenu_FolderProperties_Click(object sender, System.EventArgs e) {
@@ -49,6 +50,7 @@ namespace PhotoFinale {
 			thumbPanel.RedrawEnabled = false;
 			RenameMultipleFiles f = new RenameMultipleFiles(this.photoFolderJustClickedOn, null, this.photoFolderJustClickedOn.Name);
 			f.ShowDialog(this);
+			f.Dispose(); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 			thumbPanel.RedrawEnabled = true;
 		}
 		void photoFolderListBox_Enter(object sender, System.EventArgs e) {
@@ -395,7 +397,7 @@ namespace PhotoFinale {
 					// size.
 					Size desiredSize = PhotoFinaleCore.Utility.FitRectangleWithAspectRatio(screenSize, imageSize);
 
-					string tempPath	= PhotoFinaleCore.PhotoSystem.ApplicationDataDirectory + "\\WallPaper.bmp";
+					string tempPath	= Path.Combine(PhotoFinaleCore.PhotoSystem.ApplicationDataDirectory, "WallPaper.bmp");
 					oldFullSizeBitmap = Image.FromHbitmap(viewer.PhotoImage.GetHBitmap());
 					newSizedBitmap = PhotoFinaleCore.Utility.CopyBitmap(oldFullSizeBitmap, desiredSize);
 					newSizedBitmap.Save (tempPath, ImageFormat.Bmp);

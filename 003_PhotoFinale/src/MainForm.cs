@@ -370,6 +370,7 @@ namespace PhotoFinale
 			{
 				SaveImageConfirm saveConfirm = new SaveImageConfirm(viewerPhotoInfo, viewer.PhotoImage);
 				DialogResult result = saveConfirm.ShowDialog(this);
+				saveConfirm.Dispose(); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 				if (result == DialogResult.Cancel)
 				{
 					return false;
@@ -462,6 +463,7 @@ namespace PhotoFinale
 			{
 				SaveImageConfirm saveConfirm = new SaveImageConfirm(viewerPhotoInfo, viewer.PhotoImage);
 				DialogResult result = saveConfirm.ShowDialog(this);
+				saveConfirm.Dispose(); // on Mono, finalizing an undisposed dialog that showed a message box can end the program
 				if (result == DialogResult.Cancel)
 				{
 					return false;
