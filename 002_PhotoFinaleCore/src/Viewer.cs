@@ -798,11 +798,14 @@ namespace PhotoFinaleCore
 			{
 				// Checks the KeyState flags: 9 is left button plus Ctrl and gives Copy, 1 is left
 				// button alone and gives Move. Any other combination leaves Effect as it was.
-				if ( (e.KeyState == 9))
+				// Mono passes 0 while dragging (a drag holds the button), so Ctrl is then read
+				// from the keyboard.
+				int keyState = e.KeyState != 0 ? e.KeyState : 1 + ((ModifierKeys & Keys.Control) != 0 ? 8 : 0);
+				if ( (keyState == 9))
 				{ 
 					e.Effect = DragDropEffects.Copy;
 				}
-				else if ( (e.KeyState == 1))
+				else if ( (keyState == 1))
 				{
 					e.Effect = DragDropEffects.Move;
 				}

@@ -465,7 +465,8 @@ namespace PhotoFinale
 
 		private void normeroURL_Click(object sender, System.EventArgs e)
 		{
-			Process.Start("http://www.normero.com");
+			// xdg-open opens the address in the desktop's browser; Mono's Process.Start takes it for a file.
+			Process.Start("xdg-open", "http://www.normero.com");
 		}
 
 		private void continueTrial_Click(object sender, System.EventArgs e)
@@ -489,7 +490,7 @@ namespace PhotoFinale
 		{
 			string code = "3235262232";
 			string url = "http://www.normero.com/order/?productid=53199&purchasecode=" + code;
-			Process.Start(url);
+			Process.Start("xdg-open", url);
 		}
 
 		private void activate_Click(object sender, System.EventArgs e)
