@@ -12,10 +12,18 @@ namespace PhotoFinale
 	/// </summary>
 	public class DisplayPhotoProperties : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.ListView properties;
-		private System.Windows.Forms.ColumnHeader propertyColumn;
-		private System.Windows.Forms.ColumnHeader valueColumn;
+		protected System.Windows.Forms.ListView properties;
+		protected System.Windows.Forms.ColumnHeader propertyColumn;
+		protected System.Windows.Forms.ColumnHeader valueColumn;
 		private System.Windows.Forms.Button ok;
+
+		/// <summary>
+		/// The empty list, for a dialog that fills it with other properties.
+		/// </summary>
+		protected DisplayPhotoProperties()
+		{
+			InitializeComponent();
+		}
 
 		public DisplayPhotoProperties(PhotoInfo photoInfo)
 		{
@@ -60,7 +68,7 @@ namespace PhotoFinale
 		/// <summary>
 		/// Values a photo does not have are "" and are left out.
 		/// </summary>
-		private void AddProperty(string name, string value)
+		protected void AddProperty(string name, string value)
 		{
 			if (value == null || value == "") return;
 			properties.Items.Add(new ListViewItem(new string[] { name, value }));
