@@ -43,7 +43,10 @@ namespace PhotoFinale {
 				PhotoArchive.AddPhotoFolder (newFolder);
 				item.Text = newFolder.Name;
 				item.ImageIndex = 0;
+				// selected as it was, so the thumbnails show the photos at their new paths
+				item.Selected = true;
 				photoFolderListBox.AddUserDataItem (item, newFolder);
+				PhotoArchive.Save ();
 			}
 		}
 
@@ -490,7 +493,7 @@ namespace PhotoFinale {
 				return;
 
 			if (rc == DialogResult.OK && saveAs.PhotoFolderAdded)
-				PopulatePhotoFolderList ();
+				PopulatePhotoFolderListKeepingViewer ();
 
 			if (rc == DialogResult.OK)
 				CommandStack.ClearDirtyState ();

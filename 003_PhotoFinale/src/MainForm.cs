@@ -377,12 +377,7 @@ namespace PhotoFinale
 				}
 				if (result == DialogResult.OK && saveConfirm.PhotoFolderAdded)
 				{
-					// The rebuilt list selects a folder; the viewer must not follow it to another
-					// photo (and prompt again) while this one is being replaced.
-					bool following = changingFolder;
-					changingFolder = true;
-					PopulatePhotoFolderList();
-					changingFolder = following;
+					PopulatePhotoFolderListKeepingViewer();
 				}
 				ImageCache.MarkAsDirty(viewerPhotoInfo);
 				thumbPanel.InvalidateDisplay();
@@ -470,12 +465,7 @@ namespace PhotoFinale
 				}
 				if (result == DialogResult.OK && saveConfirm.PhotoFolderAdded)
 				{
-					// The rebuilt list selects a folder; the viewer must not follow it to another
-					// photo (and prompt again) while this one is being replaced.
-					bool following = changingFolder;
-					changingFolder = true;
-					PopulatePhotoFolderList();
-					changingFolder = following;
+					PopulatePhotoFolderListKeepingViewer();
 				}
 				ImageCache.MarkAsDirty(viewerPhotoInfo);
 				thumbPanel.InvalidateDisplay();
@@ -646,6 +636,18 @@ namespace PhotoFinale
 			{
 				photoFolderListBox.Items[0].Selected = true;
 			}
+		}
+
+		/// <summary>
+		/// Rebuilds the folder list while the viewer stays on its photo: the rebuilt list selects
+		/// a folder, and the viewer must not follow it (and prompt to save again).
+		/// </summary>
+		private void PopulatePhotoFolderListKeepingViewer()
+		{
+			bool following = changingFolder;
+			changingFolder = true;
+			PopulatePhotoFolderList();
+			changingFolder = following;
 		}
 
 		private void UpdateStatusBar()

@@ -186,10 +186,13 @@ namespace PhotoFinale.Tests.Files
 		[Fact]
 		public void SaveAsWritesTheQualityChosenInItsOptionsAndAddsThePhotoToItsFolder()
 		{
-			PhotoFolder folder = ShowFolder(window.Dir);
 			window.Show(WritePhoto(window.Dir, "source.png", 64, 48));
-			string target = Path.Combine(window.Dir, "copy.jpg");
+			window.Click("effectsMenu_Sepia_Click");
+			// into a folder not yet listed: the list is rebuilt, and the viewer stays on the photo
+			string target = Path.Combine(NewDir("copies"), "copy.jpg");
+			folders.Add(Path.GetDirectoryName(target));
 			string estimate = null;
+			bool prompted = false;
 			FileDialogStartsIn(window.Dir);
 
 			using (new Answer(delegate(Form f)
@@ -202,6 +205,11 @@ namespace PhotoFinale.Tests.Files
 				}
 				else if (f.GetType().Name == "MessageBoxForm")
 					f.DialogResult = DialogResult.Yes;  // "JPEG Options?"
+				else if (f is SaveImageConfirm)
+				{
+					prompted = true;
+					f.DialogResult = DialogResult.Cancel;
+				}
 				else
 					Answer.ChooseFile(f, target);
 			}))
@@ -209,7 +217,8 @@ namespace PhotoFinale.Tests.Files
 
 			Assert.True(File.Exists(target));
 			Assert.Equal(estimate, new FileInfo(target).Length.ToString("N0") + " bytes");
-			Assert.True(Names(folder).Contains("copy"));
+			Assert.True(Names(PhotoArchive.FindPhotoFolder(Path.GetDirectoryName(target))).Contains("copy"));
+			Assert.False(prompted);
 			Assert.False(CommandStack.Dirty);
 		}
 
@@ -339,6 +348,8 @@ namespace PhotoFinale.Tests.Files
 			PhotoFolder renamed = PhotoArchive.FindPhotoFolder(after);
 			Assert.Equal(new ArrayList { "a" }, Names(renamed));
 			Assert.True(FolderList.IndexOfUserData(renamed) >= 0);
+			// the thumbnails are the renamed folder's photos, at their new paths
+			Assert.Same(renamed, window.Field<ThumbPanel>("thumbPanel").PhotoCollection);
 		}
 
 		[Fact]
