@@ -94,6 +94,7 @@ namespace PhotoFinaleCore {
             settings.Add("Last EMail Recipient List", "");
             settings.Add("Last Device Used", "");
             settings.Add("Camera Folder", ShippedSetting("Camera Folder", ""));
+            settings.Add("Scanner Folder", ShippedSetting("Scanner Folder", ""));
             settings.Add("My Name", "");
             settings.Add("Show Mail Select", true);
             settings.Add("Warn Mail Attachment Over", 1000000);

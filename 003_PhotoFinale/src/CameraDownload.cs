@@ -9,9 +9,9 @@ namespace PhotoFinale
 
 	/// <summary>
 	/// First step of "From Camera, Scanner, CD, Card Reader": lists the devices photos can come
-	/// from (the cameras and scanners LowLib reports, and the card readers and CDs in the drives)
-	/// and hands them to CameraDownloadDialog, which does the transfer. After OK, TargetFolders
-	/// holds the folders the photos went into.
+	/// from (the cameras and scanners LowLib and TwainLib report, and the card readers and CDs in
+	/// the drives) and hands them to CameraDownloadDialog, which does the transfer. After OK,
+	/// TargetFolders holds the folders the photos went into.
 	/// </summary>
 	public class CameraDownload : System.Windows.Forms.Form
 	{
@@ -51,6 +51,7 @@ namespace PhotoFinale
 					Stubs.Camera.FolderCamera.Register();
 				}
 				photoDevices.AddRange(new LowLib.WiaDeviceManager().GetDevices());
+				photoDevices.AddRange(TwainLib.Twain.Sources());
 			}
 			catch (Exception ex)
 			{

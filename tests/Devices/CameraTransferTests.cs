@@ -11,9 +11,10 @@ using Xunit;
 namespace PhotoFinale.Tests.Devices
 {
 	/// <summary>
-	/// Downloading from a camera or a memory card with CameraDownloadDialog: the new target folder
-	/// under the base directory, the prefix numbering of camera photos, the removal of the folder
-	/// when the user cancels, and which card folders are copied.
+	/// Downloading from a camera, scanner or memory card with CameraDownloadDialog: the new target
+	/// folder under the base directory, the prefix numbering of camera photos, the removal of the
+	/// folder when the user cancels, the scanner's pictures saved as bitmaps, and which card
+	/// folders are copied.
 	/// </summary>
 	[Collection("PhotoSystem")]
 	public class CameraTransferTests : IDisposable
@@ -105,6 +106,40 @@ namespace PhotoFinale.Tests.Devices
 			Assert.False(Directory.Exists(Path.Combine(baseDir, "Party")));
 			Assert.Empty(Directory.GetDirectories(baseDir));
 			dlg.Dispose();
+		}
+
+		[Fact]
+		public void ScannerPicturesAreSavedAsNumberedBitmaps()
+		{
+			string scannerDir = Path.Combine(dir, "scanner");
+			WriteJpeg(Path.Combine(scannerDir, "page1.jpg"), 40, 30);
+			WriteJpeg(Path.Combine(scannerDir, "page2.jpg"), 30, 40);
+			object previous = Config.GetValue("Scanner Folder");
+			Config.SetValue("Scanner Folder", scannerDir);
+			try
+			{
+				// the scanner as the download's first step lists it
+				ArrayList devices = AppEnvironment.Field<ArrayList>(new CameraDownload(null), "photoDevices");
+				LowLib.PhotoDeviceInfo scanner = null;
+				foreach (LowLib.PhotoDeviceInfo info in devices)
+					if (info.Type == LowLib.PhotoDeviceType.TwainScanner) scanner = info;
+				CameraDownloadDialog dlg = Dialog(scanner, "Scans");
+				dlg.TransferPrefix = "Scan";
+
+				Transfer(dlg, DialogResult.OK);
+
+				Assert.Equal(DialogResult.OK, dlg.DialogResult);
+				string[] files = Directory.GetFiles(((TargetFolder)dlg.TargetFolders[0]).Path);
+				Array.Sort(files);
+				Assert.Equal(new string[] { "Scan 001.bmp", "Scan 002.bmp" }, Array.ConvertAll(files, Path.GetFileName));
+				using (Bitmap second = new Bitmap(files[1]))
+					Assert.Equal(new Size(30, 40), second.Size);
+				dlg.Dispose();
+			}
+			finally
+			{
+				Config.SetValue("Scanner Folder", previous);
+			}
 		}
 
 		[Fact]
