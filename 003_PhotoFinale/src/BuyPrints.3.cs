@@ -402,11 +402,14 @@ namespace PhotoFinale
 			Font titleFont = new Font( "Arial", 14, FontStyle.Bold );
 			Font boldFont = new Font( "Arial", 10, FontStyle.Bold );
 			Font textFont = new Font( "Arial", 10 );
-			float left = e.MarginBounds.Left;
-			float right = e.MarginBounds.Right;
-			float bottom = e.MarginBounds.Bottom;
+			// Mono places and measures text on a printer in points whatever the page unit, so the
+			// page is drawn in points; the margins come in hundredths of an inch.
+			g.PageUnit = GraphicsUnit.Point;
+			float left = e.MarginBounds.Left * 0.72f;
+			float right = e.MarginBounds.Right * 0.72f;
+			float bottom = e.MarginBounds.Bottom * 0.72f;
 			float lineHeight = textFont.GetHeight( g ) + 2;
-			float y = e.MarginBounds.Top;
+			float y = e.MarginBounds.Top * 0.72f;
 
 			// Columns: photo, description, quantity, each, total
 			float width = right - left;

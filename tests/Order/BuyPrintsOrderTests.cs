@@ -3,6 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -135,7 +136,23 @@ namespace PhotoFinale.Tests.Order
 				Next(form);	// summary
 				Next(form);	// submits, then the complete page
 				orderNumber = Get<TextBox>(form, "orderNumberLabel").Text;
+
+				// The complete page's printed summary, to a PostScript file as well
+				PrintDocument document = new PrintDocument();
+				document.PrintController = new StandardPrintController();
+				document.PrinterSettings.PrintToFile = true;
+				document.PrinterSettings.PrintFileName = Path.Combine(folder, "summary.ps");
+				document.PrintPage += (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), form, "PrintPageEvent");
+				document.Print();
 			}
+			// Read back as text by Ghostscript (the PDF printer brings it), which leaves out what is clipped or off the page
+			ProcessStartInfo start = new ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- \"" + Path.Combine(folder, "summary.ps") + "\"");
+			start.UseShellExecute = false;
+			start.RedirectStandardOutput = true;
+			string printed = Process.Start(start).StandardOutput.ReadToEnd();
+			Assert.Matches(@"beach\.jpg +4 x 6 Print +2 +0\.25 +0\.50\r\n", printed);
+			Assert.Matches(@"Photo CD +1 +4\.99 +4\.99\r\n", printed);
+			Assert.Matches(@"Total: +20\.94\r\n", printed);
 
 			PhotoFinaleCore.NormeroOrderService.OrderService proxy = new PhotoFinaleCore.NormeroOrderService.OrderService();
 			proxy.Url = serviceUrl;
