@@ -1002,10 +1002,11 @@ namespace PhotoFinaleCore {
 							if (!this.SetSingleSelectedPhoto(thumbPlacement.photoInfo))
 								return;
 						// Dragging is offered only for folder collections, as a FileDrop of every
-						// selected file's full path. DoDragDrop blocks until the drop ends, after
-						// which the clicked photo becomes the only selection, or the next photo if
-						// the file no longer exists.
-						if (photoCollection is PhotoFolder) {
+						// selected file's full path, while the left button is still down (a save
+						// prompt may have taken its release). DoDragDrop blocks until the drop ends,
+						// after which the clicked photo becomes the only selection, or the next photo
+						// if the file no longer exists.
+						if (photoCollection is PhotoFolder && (MouseButtons & MouseButtons.Left) != 0) {
 
 							int i = 0;
 							string[] fileNames = new string[this.selectedPhotos.Count];

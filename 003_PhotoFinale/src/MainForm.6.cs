@@ -445,6 +445,15 @@ namespace PhotoFinale {
 				// Returning true stops the message from being dispatched any further.
 				return true;
 			}
+			// Mono's ListView acts on Home, End and the arrow keys before the form's KeyDown
+			// (KeyPreview) sees them; a key the main window handles goes no further, as on Windows.
+			Keys key = (Keys)(int)m.WParam;
+			if (m.Msg == 0x100 && (key == Keys.Home || key == Keys.End || key == Keys.Left || key == Keys.Right)
+				&& Control.FromHandle(m.HWnd) != null && Control.FromHandle(m.HWnd).FindForm() == this) {
+				KeyEventArgs args = new KeyEventArgs(key | ModifierKeys);
+				MainForm_KeyDown(this, args);
+				return args.Handled;
+			}
 			// F1 in a dialog asks for its help topic (HelpRequested); Windows raises that
 			// through WM_HELP, Mono does not, so the dialog the key went to is asked here.
 			Control target = m.Msg == 0x100 && (int)m.WParam == (int)Keys.F1 ? Control.FromHandle(m.HWnd) : null;

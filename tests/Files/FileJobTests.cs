@@ -314,6 +314,30 @@ namespace PhotoFinale.Tests.Files
 		}
 
 		[Fact]
+		public void HomeInTheFolderListSelectsTheFirstThumbnailAndLeavesTheFolderShown()
+		{
+			string first = NewDir("first");
+			string shown = NewDir("shown");
+			WritePhoto(shown, "a.png", 8, 6);
+			WritePhoto(shown, "b.png", 8, 6);
+			PhotoFolder folder = ShowFolder(shown, first);
+			ThumbPanel thumbs = window.Field<ThumbPanel>("thumbPanel");
+			thumbs.SetSingleSelectedPhoto((PhotoInfo)folder[1]);
+			FolderList.Focus();
+
+			// Home as Mono's message loop hands a key to the focused list: first to the message
+			// filters (the main window is one), then to the list's own key handling
+			Message home = Message.Create(FolderList.Handle, 0x100, (IntPtr)(int)Keys.Home, IntPtr.Zero);
+			if (!window.Form.PreFilterMessage(ref home))
+				FolderList.PreProcessMessage(ref home);
+			Application.DoEvents();
+
+			Assert.Same(folder, FolderList.GetUserData(FolderList.SelectedItems[0]));
+			Assert.Same(folder, thumbs.PhotoCollection);
+			Assert.True(thumbs.SelectedPhotos.Contains(folder[0]));
+		}
+
+		[Fact]
 		public void RefreshShowsAPhotoPutIntoTheFolderOnDisk()
 		{
 			WritePhoto(window.Dir, "a.png", 8, 6);
