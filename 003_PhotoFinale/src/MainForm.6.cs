@@ -447,8 +447,8 @@ namespace PhotoFinale {
 			}
 			// Mono's ListView acts on Home, End and the arrow keys before the form's KeyDown
 			// (KeyPreview) sees them; a key the main window handles goes no further, as on Windows.
-			Keys key = (Keys)(int)m.WParam;
-			if (m.Msg == 0x100 && (key == Keys.Home || key == Keys.End || key == Keys.Left || key == Keys.Right)
+			Keys key = m.Msg == 0x100 ? (Keys)(int)m.WParam : Keys.None;
+			if ((key == Keys.Home || key == Keys.End || key == Keys.Left || key == Keys.Right)
 				&& Control.FromHandle(m.HWnd) != null && Control.FromHandle(m.HWnd).FindForm() == this) {
 				KeyEventArgs args = new KeyEventArgs(key | ModifierKeys);
 				MainForm_KeyDown(this, args);
