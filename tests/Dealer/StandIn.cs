@@ -18,6 +18,7 @@ namespace PhotoFinale.Tests.Dealer
 		private readonly Process server;
 		public readonly string Folder;
 		public readonly string BaseUrl;
+		public readonly int SmtpPort;
 
 		public StandIn(Func<string, string> seed)
 		{
@@ -35,8 +36,9 @@ namespace PhotoFinale.Tests.Dealer
 			}
 
 			int port = FreePort();
+			SmtpPort = FreePort();
 			ProcessStartInfo start = new ProcessStartInfo("mono",
-				"\"" + Path.Combine(bin, "ServiceStandIn.exe") + "\" " + port + " " + FreePort() + " \"" + Folder + "\"");
+				"\"" + Path.Combine(bin, "ServiceStandIn.exe") + "\" " + port + " " + SmtpPort + " \"" + Folder + "\"");
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			server = Process.Start(start);

@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using PhotoFinaleCore;
+using PhotoFinale.Tests.Dealer;
 using Xunit;
 
 namespace PhotoFinale.Tests.Mail
@@ -24,9 +24,8 @@ namespace PhotoFinale.Tests.Mail
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic;
 		private static readonly string[] SettingNames = { "Use Normero Mail", "Show Mail Select", "My Name", "My EMail Address", "Mail Service URL", "SMTP Server", "Last EMail Recipient List" };
 
-		private readonly Process server;
+		private readonly StandIn server;
 		private readonly string folder;
-		private readonly string data;
 		private readonly Hashtable photos = new Hashtable();
 		private readonly Hashtable settings = new Hashtable();
 
@@ -34,7 +33,7 @@ namespace PhotoFinale.Tests.Mail
 		{
 			string unused = PhotoFinale.Tests.Core.CoreEnvironment.Root;
 			folder = Path.Combine(Path.GetTempPath(), "pf-mail-" + Guid.NewGuid().ToString("N"));
-			data = Path.Combine(folder, "server");
+			server = new StandIn(null);
 			Directory.CreateDirectory(folder);
 			foreach (string name in new string[] { "beach.jpg", "hills.jpg" })
 			{
@@ -44,43 +43,21 @@ namespace PhotoFinale.Tests.Mail
 				photos.Add(new PhotoInfo(path), 0);
 			}
 
-			string root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "stubs", "Server")))
-				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-			int http = FreePort();
-			int smtp = FreePort();
-			ProcessStartInfo start = new ProcessStartInfo("mono",
-				"\"" + Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "ServiceStandIn.exe") + "\" " + http + " " + smtp + " \"" + data + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			server = Process.Start(start);
-			server.StandardOutput.ReadLine();	// "listening on ..."
-
 			foreach (string name in SettingNames)
 				settings[name] = Config.GetValue(name);
 			Config.SetValue("Show Mail Select", false);
 			Config.SetValue("My Name", "Carol Baker");
 			Config.SetValue("My EMail Address", "carol@example.com");
-			Config.SetValue("Mail Service URL", "http://127.0.0.1:" + http + "/MailService/Mail.asmx");
-			Config.SetValue("SMTP Server", "127.0.0.1:" + smtp);
+			Config.SetValue("Mail Service URL", server.BaseUrl + "MailService/Mail.asmx");
+			Config.SetValue("SMTP Server", "127.0.0.1:" + server.SmtpPort);
 		}
 
 		public void Dispose()
 		{
 			foreach (string name in SettingNames)
 				Config.SetValue(name, settings[name]);
-			server.Kill();
-			server.WaitForExit();
+			server.Dispose();
 			Directory.Delete(folder, true);
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
 		}
 
 		/// <summary>
@@ -128,7 +105,7 @@ namespace PhotoFinale.Tests.Mail
 			Send(dlg, "ann@example.com; bob@example.org", 0);	// Small (320x200)
 
 			Assert.Equal(DialogResult.OK, dlg.DialogResult);
-			string[] messages = Directory.GetDirectories(Path.Combine(data, "mail"));
+			string[] messages = Directory.GetDirectories(Path.Combine(server.Folder, "mail"));
 			Assert.Single(messages);
 			string text = File.ReadAllText(Path.Combine(messages[0], "message.txt"));
 			Assert.Contains("From: carol@example.com", text);
@@ -151,7 +128,7 @@ namespace PhotoFinale.Tests.Mail
 			Send(dlg, "ann@example.com, bob@example.org", 1);	// Medium (640x480)
 
 			Assert.Equal(DialogResult.OK, dlg.DialogResult);
-			string[] messages = Directory.GetFiles(Path.Combine(data, "smtp"), "*.eml");
+			string[] messages = Directory.GetFiles(Path.Combine(server.Folder, "smtp"), "*.eml");
 			Assert.Single(messages);
 			string eml = File.ReadAllText(messages[0]);
 			Assert.Contains("Return-Path: <carol@example.com>", eml);
@@ -171,7 +148,7 @@ namespace PhotoFinale.Tests.Mail
 			Assert.Equal(1, Send(dlg, null, 1));	// Send again, the text unchanged
 
 			Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
-			Assert.False(Directory.Exists(Path.Combine(data, "mail")) && Directory.GetDirectories(Path.Combine(data, "mail")).Length > 0);
+			Assert.False(Directory.Exists(Path.Combine(server.Folder, "mail")) && Directory.GetDirectories(Path.Combine(server.Folder, "mail")).Length > 0);
 		}
 	}
 }

@@ -6,11 +6,11 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using PhotoFinaleCore;
+using PhotoFinale.Tests.Dealer;
 using Xunit;
 
 namespace PhotoFinale.Tests.Order
@@ -23,7 +23,7 @@ namespace PhotoFinale.Tests.Order
 	[Collection("PhotoSystem")]
 	public class BuyPrintsOrderTests : IDisposable
 	{
-		private readonly Process server;
+		private readonly StandIn server;
 		private readonly string folder;
 		private readonly string[] photos;
 		private readonly string serviceUrl;
@@ -42,20 +42,8 @@ namespace PhotoFinale.Tests.Order
 				}
 			}
 
-			string root = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "stubs", "Server")))
-			{
-				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-			}
-			int port = FreePort();
-			ProcessStartInfo start = new ProcessStartInfo("mono",
-				"\"" + Path.Combine(root, "stubs", "Server", "bin", "Debug", "net48", "ServiceStandIn.exe") + "\" " + port + " " + FreePort() + " \"" + Path.Combine(folder, "server") + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			server = Process.Start(start);
-			server.StandardOutput.ReadLine();	// "listening on ..."
-
-			serviceUrl = "http://127.0.0.1:" + port + "/ws/orderservice.asmx";
+			server = new StandIn(null);
+			serviceUrl = server.BaseUrl + "ws/orderservice.asmx";
 			Config.SetValue("Order Service URL", serviceUrl);
 			CoBrand.AccountName = "dealer12";
 			CoBrand.Name = "Corner Photo Shop";
@@ -63,8 +51,7 @@ namespace PhotoFinale.Tests.Order
 
 		public void Dispose()
 		{
-			server.Kill();
-			server.WaitForExit();
+			server.Dispose();
 			Directory.Delete(folder, true);
 		}
 
@@ -217,15 +204,6 @@ namespace PhotoFinale.Tests.Order
 		private static T Get<T>(BuyPrints form, string field)
 		{
 			return (T)typeof(BuyPrints).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
 		}
 	}
 }
