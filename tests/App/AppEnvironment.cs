@@ -90,35 +90,21 @@ namespace PhotoFinale.Tests.App
 	/// </summary>
 	public class ModalAnswer : IDisposable
 	{
-		private readonly Timer timer = new Timer();
-		private readonly DialogResult answer;
+		private readonly PhotoFinale.Tests.Edit.Answer answering;
 		public readonly ArrayList Titles = new ArrayList();
 
 		public ModalAnswer(DialogResult answer)
 		{
-			this.answer = answer;
-			timer.Interval = 50;
-			timer.Tick += new EventHandler(Tick);
-			timer.Start();
-		}
-
-		private void Tick(object sender, EventArgs e)
-		{
-			ArrayList forms = new ArrayList(Application.OpenForms);
-			foreach (Form form in forms)
+			answering = new PhotoFinale.Tests.Edit.Answer(delegate(Form form)
 			{
-				if (form.Modal && form.Visible)
-				{
-					Titles.Add(form.Text);
-					form.DialogResult = answer;
-				}
-			}
+				Titles.Add(form.Text);
+				form.DialogResult = answer;
+			});
 		}
 
 		public void Dispose()
 		{
-			timer.Stop();
-			timer.Dispose();
+			answering.Dispose();
 		}
 	}
 }

@@ -69,31 +69,23 @@ namespace PhotoFinale.Tests.Dealer
 	/// </summary>
 	public class Dialogs : IDisposable
 	{
-		private readonly Timer timer = new Timer();
-		private readonly DialogResult answer;
-		public readonly ArrayList Forms = new ArrayList();
+		private readonly PhotoFinale.Tests.Edit.Answer answering;
 		public readonly ArrayList Texts = new ArrayList();
 
 		public Dialogs(DialogResult answer)
 		{
-			this.answer = answer;
-			timer.Interval = 50;
-			timer.Tick += new EventHandler(Tick);
-			timer.Start();
+			answering = new PhotoFinale.Tests.Edit.Answer(delegate(Form form)
+			{
+				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+				Texts.Add(text != null ? (string)text.GetValue(form) : Labels(form));
+				form.DialogResult = answer;
+			});
 		}
 
-		private void Tick(object sender, EventArgs e)
+		/// <summary>The windows answered, in the order they opened.</summary>
+		public ArrayList Forms
 		{
-			foreach (Form form in new ArrayList(Application.OpenForms))
-			{
-				if (form.Modal && form.Visible && !Forms.Contains(form))
-				{
-					Forms.Add(form);
-					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					Texts.Add(text != null ? (string)text.GetValue(form) : Labels(form));
-					form.DialogResult = answer;
-				}
-			}
+			get { return answering.Forms; }
 		}
 
 		private static string Labels(Control control)
@@ -106,8 +98,7 @@ namespace PhotoFinale.Tests.Dealer
 
 		public void Dispose()
 		{
-			timer.Stop();
-			timer.Dispose();
+			answering.Dispose();
 		}
 	}
 }
