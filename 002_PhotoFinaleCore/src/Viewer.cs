@@ -809,6 +809,10 @@ namespace PhotoFinaleCore
 				{
 					e.Effect = DragDropEffects.Move;
 				}
+				// A drop from another program allows Mono only the action its source proposed, and
+				// Copy; any other effect would refuse it.
+				if ((e.Effect & e.AllowedEffect) == 0)
+					e.Effect = e.AllowedEffect & DragDropEffects.Copy;
 			}
 			else
 				e.Effect = DragDropEffects.None;

@@ -201,6 +201,10 @@ namespace BrinoVik
 					e.Effect  = DragDropEffects.Copy;		// CTRL pressed = COPY
 				else if (keyState == 1)
 					e.Effect  = DragDropEffects.Move;		// No key pressed = MOVE
+				// A drop from another program shows Mono no button or key and allows only the
+				// action its source proposed, and Copy; any other effect would refuse it.
+				if ((e.Effect & e.AllowedEffect) == 0)
+					e.Effect  = e.AllowedEffect & DragDropEffects.Copy;
 			}
 			else
 				e.Effect  = DragDropEffects.None;

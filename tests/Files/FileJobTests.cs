@@ -267,6 +267,19 @@ namespace PhotoFinale.Tests.Files
 		}
 
 		[Fact]
+		public void FilesDraggedFromAnotherProgramAreTakenByTheViewerAndBothLists()
+		{
+			DataObject data = new DataObject(DataFormats.FileDrop, new string[] { WritePhoto(window.Dir, "outside.png", 8, 6) });
+			foreach (Control target in new Control[] { window.Viewer, FolderList, window.Field<DataListView>("webPageListBox") })
+			{
+				// as Mono gives it: no button or key, and only Copy, the action the other program proposed
+				DragEventArgs over = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+				EditWindow.Invoke(target, "OnDragOver", over);
+				Assert.Equal(DragDropEffects.Copy, over.Effect);
+			}
+		}
+
+		[Fact]
 		public void PhotosDroppedOnAnotherFolderAreMovedThere()
 		{
 			string from = NewDir("from");
