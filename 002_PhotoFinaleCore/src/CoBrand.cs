@@ -534,6 +534,9 @@ namespace PhotoFinaleCore
 								case "OrderServiceUserName":
 									tempDealerProfile.OrderServiceUserName = reader.Value;
 									break;
+								case "OrderServicePassword":
+									tempDealerProfile.OrderServicePassword = reader.Value;
+									break;
 								case "LastUpdated":
 									tempDealerProfile.LastUpdated = Convert.ToDateTime(reader.Value);
 									break;
