@@ -328,7 +328,7 @@ namespace PhotoFinaleCore
 
 		public override void Dispose()
 		{
-			if (region.Image != null)
+			if (region != null && region.Image != null)
 			{
 				region.Image.Dispose();
 				// Nulling the image lets a second Dispose skip the release.
