@@ -83,6 +83,11 @@ namespace PhotoFinaleCore
 		/// </summary>
 		public static Command Add(Command command)
 		{
+			while (redoStack.Count > 0)
+			{
+				Command redoCommand = (Command)redoStack.Pop();
+				redoCommand.Dispose();
+			}
 			if (command.RequiresSave) dirty = true;
 			undoStack.Push(command);
 			int max;
@@ -139,7 +144,16 @@ namespace PhotoFinaleCore
 
 			Command command = (Command)redoStack.Pop();
 			PhotoImage redoImage = command.GetRedoImage(unmodifiedImage);
-			Add(command);
+			Stack pendingRedo = redoStack;
+			redoStack = new Stack();
+			try
+			{
+				Add(command);
+			}
+			finally
+			{
+				redoStack = pendingRedo;
+			}
 			return redoImage;
 		}
 

@@ -97,6 +97,11 @@ namespace PhotoFinale.Tests.Edit
 			window.Click("editMenu_Redo_Click");
 			Same(sepia, window.Pixel(4, 4));
 			Assert.Equal(0, CommandStack.RedoLevelsAvailable);
+
+			// a new edit after an undo leaves nothing to redo
+			window.Click("menuEditUndo_Click");
+			window.Click("effectsMenu_BlackAndWhite_Click");
+			Assert.Equal(0, CommandStack.RedoLevelsAvailable);
 		}
 
 		[Fact]
