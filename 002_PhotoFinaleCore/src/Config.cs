@@ -181,8 +181,9 @@ namespace PhotoFinaleCore {
             TextReader tr = null;
             
             try {
+                settings.Clear();
+                LoadDefaultSettings();
                 if (!File.Exists(path)) {
-                    LoadDefaultSettings();
                     SaveSettings();
                     return;
                 }

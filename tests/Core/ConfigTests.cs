@@ -32,6 +32,15 @@ namespace PhotoFinale.Tests.Core
 			Assert.Equal(1234.5M, Config.GetValue("Resize Width"));
 			Assert.Equal(date, Config.GetValue("Last Automatic Update Check"));
 			Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), Config.GetValue("Viewer Background"));
+
+			// a file from before a setting existed: that setting keeps its default
+			string path = (string)typeof(Config).GetField("path", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+			System.IO.File.WriteAllText(path, "My Name\r\nSystem.String\r\nAnn Example\r\n");
+			Config.SetValue("Undo Levels", 9M);
+			Config.LoadSettings();
+			Assert.Equal("Ann Example", Config.GetValue("My Name"));
+			Assert.Equal(5.0M, Config.GetValue("Undo Levels"));
+			Config.SaveSettings();
 		}
 	}
 }
