@@ -78,11 +78,11 @@ namespace PhotoFinaleCore {
 			bitmapData = image.LockBits(
 				new Rectangle(0, 0, image.Width, image.Height),
 				ImageLockMode.ReadWrite,
-				image.PixelFormat);
+				PixelFormat.Format24bppRgb);
 
 			// Rows are padded to a multiple of 4 bytes. With a 3-byte pixel, a width of 5 gives 15
 			// bytes, which rounds up to 16.
-			scanLineWidth = image.Width * sizeof(PixelData);
+			scanLineWidth = bitmapData.Stride;
             
 			if(scanLineWidth % 4 != 0) {
 				scanLineWidth = 4 * (scanLineWidth/4 + 1);
