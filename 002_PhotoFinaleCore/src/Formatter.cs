@@ -157,7 +157,12 @@ namespace PhotoFinaleCore {
                     // Current Date/Time
                     DateTime dateTaken;
                     try {
-                        dateTaken = DateTime.Parse(formatArgs[0]);
+                        if (formatArgs[0].Equals("now", StringComparison.OrdinalIgnoreCase)) {
+                            dateTaken = DateTime.Now;
+                        }
+                        else {
+                            dateTaken = DateTime.Parse(formatArgs[0]);
+                        }
                     }
                     catch {
                         // If the argument does not parse as a date, 1 January 2000 is used. A bad
