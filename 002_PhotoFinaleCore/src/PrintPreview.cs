@@ -101,6 +101,8 @@ namespace PhotoFinaleCore
 						if (page.photos[firstNonNullImageIndex] != null)
 							break;
 					}
+					if (firstNonNullImageIndex >= page.pageLayout.ItemCount)
+						return;
 					//check if all places are same. if not, there is nothing to collapse
 					int nloop;
 					for (nloop = 0; nloop < page.pageLayout.ItemCount; nloop++)
@@ -143,6 +145,8 @@ namespace PhotoFinaleCore
 				if (page.photos[firstValidPhotoIndex] != null)
 					break;
 			}
+			if (firstValidPhotoIndex >= page.pageLayout.ItemCount)
+				return;
 			for (nloop = 0; nloop < page.pageLayout.ItemCount; nloop++)
 			{
 				page.photos[nloop] = page.photos[firstValidPhotoIndex];
@@ -351,6 +355,10 @@ namespace PhotoFinaleCore
 						g.DrawRectangle(greenPen,currentRect);
 						g.FillRectangle (greenBrush,currentRect);
 					}
+				}
+				else
+				{
+					printFrameToolbarRect = Rectangle.Empty;
 				}
 				g.Dispose();
 

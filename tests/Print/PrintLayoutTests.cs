@@ -110,6 +110,9 @@ namespace PhotoFinale.Tests.Print
 			preview.Initialize();
 			preview.SetPageLayout(TwoFrames());
 			PhotoInfo third = new PhotoInfo(SolidPhoto(folder, "c.jpg", Color.Green));
+			// the same photo for all frames, turned on and off while the page is still empty
+			preview.SameForAll = true;
+			preview.SameForAll = false;
 			preview.DoubleClickAdd(new PhotoInfo(SolidPhoto(folder, "a.jpg", Color.Red)), null);
 			preview.DoubleClickAdd(new PhotoInfo(SolidPhoto(folder, "b.jpg", Color.Blue)), null);
 			preview.DoubleClickAdd(third, null);
