@@ -500,7 +500,8 @@ namespace PhotoFinaleCore {
 		}
 
 		private void DrawSelectedThumbs(Graphics g) {
-			int count = this.lastDrawnThumbRects.Count;
+			ArrayList lastDrawnThumbRects = this.lastDrawnThumbRects;
+			int count = lastDrawnThumbRects.Count;
 			try {
 				for (int i = 0; i < count; i++) {
 					ThumbPlacement thumbPlacement = (ThumbPlacement)lastDrawnThumbRects[i];
@@ -517,6 +518,7 @@ namespace PhotoFinaleCore {
 		/// is found.
 		/// </summary>
 		private int IndexOfThumbPlacement(ThumbPlacement thumbPlacement) {
+			ArrayList lastDrawnThumbRects = this.lastDrawnThumbRects;
 			try {
 				for (int i = 0; i < lastDrawnThumbRects.Count; i++) {
 					if (thumbPlacement.photoInfo.FileInfo.FullName == ((ThumbPlacement)lastDrawnThumbRects[i]).photoInfo.FileInfo.FullName)
@@ -863,6 +865,7 @@ namespace PhotoFinaleCore {
 		}
 
 		private ThumbPlacement GetThumbImageAtLocation(int x, int y) {
+			ArrayList lastDrawnThumbRects = this.lastDrawnThumbRects;
 			try {
 				for (int i = 0; i < lastDrawnThumbRects.Count; i++) {
 					ThumbPlacement thumbPlacement = (ThumbPlacement)lastDrawnThumbRects[i];
@@ -877,6 +880,7 @@ namespace PhotoFinaleCore {
 		}
 
 		private ThumbPlacement GetThumbAreaAtLocation(int x, int y) {
+			ArrayList lastDrawnThumbRects = this.lastDrawnThumbRects;
 			try {
 				for (int i = 0; i < lastDrawnThumbRects.Count; i++) {
 					ThumbPlacement thumbPlacement = (ThumbPlacement)lastDrawnThumbRects[i];
@@ -1161,7 +1165,7 @@ namespace PhotoFinaleCore {
 						// Cleared before drawing so an InvalidateDisplay arriving mid-draw sets it
 						// again, and DrawPhotoCollection sees it and stops early.
 						displayIsDirty = false;
-						thumbRects.Clear();
+						lastDrawnThumbRects = new ArrayList();
 
 						StopHovering();
 						Graphics g = this.CreateGraphics();
@@ -1295,6 +1299,7 @@ namespace PhotoFinaleCore {
 				ptLast.Y = -1;
 				ptOriginal.X = -1;
 				ptOriginal.Y = -1;
+				ArrayList lastDrawnThumbRects = this.lastDrawnThumbRects;
 				int count = lastDrawnThumbRects.Count;
 				Rectangle recMouse = new Rectangle(this.PointToClient(lastSelectionRect.Location), lastSelectionRect.Size);
 				if ((ModifierKeys & Keys.Control) == Keys.Control) {
