@@ -455,7 +455,7 @@ namespace PhotoFinaleCore
 				for (float x = sourceArea.Left; x<sourceArea.Right;x++)
 				{
 					brush = new SolidBrush(pixel);
-					g.FillRectangle(brush, (x-sourceArea.Left+destArea.Left)*zoom, (y-sourceArea.Top+destArea.Top)*zoom, zoom, zoom);
+					g.FillRectangle(brush, destArea.Left+(x-sourceArea.Left)*zoom, destArea.Top+(y-sourceArea.Top)*zoom, zoom, zoom);
 					brush.Dispose();
 					pixel = lockedImage.GetPixelRowNext();
 				}
