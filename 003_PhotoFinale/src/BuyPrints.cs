@@ -467,6 +467,16 @@ namespace PhotoFinale
 				return;
 			}
 
+			// Remove the order items of the selected photos
+			foreach ( ListViewItem listViewItem in pictureList.SelectedItems )
+			{
+				PhotoFinaleCore.PhotoInfo photoInfo = (PhotoFinaleCore.PhotoInfo)pictureList.GetUserData( listViewItem );
+				foreach ( PhotoFinaleCore.PhotoProduct photoProduct in orderService.DealerProfile.PhotoProducts )
+				{
+					orderService.PhotoOrder.RemoveItem( photoProduct, photoInfo );
+				}
+			}
+
 			// Remove selected items from the UI list
 			pictureList.RemoveSelectedItems();
 

@@ -84,6 +84,18 @@ namespace PhotoFinale.Tests.Order
 				Assert.Equal("8.98", Get<Label>(form, "summaryPageSubtotal").Text);
 				Assert.Equal("3.95", Get<Label>(form, "shipTotal").Text);
 				Assert.Equal("12.93", Get<Label>(form, "total").Text);
+
+				// back to the photos: the first, with the 8 x 10, taken off leaves the order, and the
+				// quick order is not added twice
+				for (int page = 0; page < 6; page++)
+					Back(form);
+				foreach (ListViewItem item in Get<ListView>(form, "pictureList").Items)
+					item.Selected = item.Index == 0;
+				Get<Button>(form, "remove").PerformClick();
+				Next(form);
+				Next(form);
+				Assert.Equal("2", Get<Label>(form, "photocount").Text);
+				Assert.Equal("5.49", Get<Label>(form, "quantityPageSubtotal").Text);
 			}
 		}
 

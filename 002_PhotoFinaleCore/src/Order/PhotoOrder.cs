@@ -160,7 +160,7 @@ namespace PhotoFinaleCore
 		}
 
 		/// <summary>
-		/// Removes the items of the product for the photo (null: the whole-order items).
+		/// Removes the items of the product for the photo (null: all the product's items).
 		/// </summary>
 		public void RemoveItem( PhotoProduct product, PhotoInfo photo )
 		{
@@ -168,7 +168,7 @@ namespace PhotoFinaleCore
 			for ( int i=items.Count-1; i>=0; i-- )
 			{
 				PhotoOrderItem item = (PhotoOrderItem)items[i];
-				if ( item.Name == product.Name && item.Photo == path )
+				if ( item.Name == product.Name && ( path == null || item.Photo == path ) )
 				{
 					items.RemoveAt( i );
 				}
