@@ -232,6 +232,8 @@ namespace PhotoFinale
 				Application.DoEvents();
 
 				int index = cameraList.SelectedIndex;
+				if (index < 0)
+					return;
 				LowLib.PhotoDeviceInfo info = (LowLib.PhotoDeviceInfo)cameraList.GetUserData(index);
 
 				TargetFolders = new ArrayList();
@@ -260,8 +262,11 @@ namespace PhotoFinale
 				// Folders must exist before GetImages, which indexes TargetFolders by position.
 				// For card and disc sources there is one target per entry in deviceInfo.Paths, so
 				// the two lists must stay the same length and order.
+				statusCancelled = false;
+				photosTransferred = 0;
 				CreateTransferFolders(info);
-				GetImages(info);
+				if (!statusCancelled)
+					GetImages(info);
 
 				// A cancel or an empty transfer deletes the folders created above; the dialog then
 				// stays open so the user can pick another device or try again.
@@ -321,6 +326,7 @@ namespace PhotoFinale
 			catch (Exception ex)
 			{
 				MessageBox.Show("There was an error while searching for photos.  " + ex.Message, Application.ProductName);
+				statusCancelled = true;
 				return;
 			}
 
@@ -341,6 +347,7 @@ namespace PhotoFinale
 			catch(Exception ex)
 			{
 				MessageBox.Show("Invalid directory - " + filename + ".  " + ex.Message, Application.ProductName);
+				statusCancelled = true;
 			}
 		}
 
@@ -564,6 +571,7 @@ namespace PhotoFinale
 		void RemovableStorageAddPhotoFolders(string startPath, LowLib.PhotoDeviceInfo deviceInfo, int minimumDirMegapixels)
 		{
 			scanCount = 0;
+			deviceInfo.Paths.Clear();
 
 			// directory search index
 			stopProcessing = false;
@@ -773,6 +781,7 @@ namespace PhotoFinale
 			}
 			catch (Exception ex)
 			{
+				EndingScan();
 				Log.Exception(ex);
 			}
 

@@ -60,10 +60,22 @@ namespace PhotoFinale.Tests.Devices
 			throw new InvalidOperationException("The camera was not registered.");
 		}
 
-		/// <summary>The dialog for one device, saving into baseDir/subDir.</summary>
-		private CameraDownloadDialog Dialog(LowLib.PhotoDeviceInfo device, string subDir)
+		/// <summary>A card reader on the folder card, as LowLib lists it.</summary>
+		private static LowLib.PhotoDeviceInfo Card(string card)
 		{
-			CameraDownloadDialog dlg = new CameraDownloadDialog(new ArrayList(new object[] { device }), new TwainLib.Twain());
+			LowLib.PhotoDeviceInfo device = new LowLib.PhotoDeviceInfo();
+			device.Type = LowLib.PhotoDeviceType.FlashMemory;
+			device.Name = "Card Reader";
+			device.Description = "Card Reader (" + card + ")";
+			device.Id = card;
+			device.Port = card;
+			return device;
+		}
+
+		/// <summary>The dialog for the devices, saving into baseDir/subDir.</summary>
+		private CameraDownloadDialog Dialog(string subDir, params LowLib.PhotoDeviceInfo[] devices)
+		{
+			CameraDownloadDialog dlg = new CameraDownloadDialog(new ArrayList(devices), new TwainLib.Twain());
 			AppEnvironment.Field<Label>(dlg, "baseDir").Text = baseDir;
 			AppEnvironment.Field<TextBox>(dlg, "subDir").Text = subDir;
 			return dlg;
@@ -80,7 +92,7 @@ namespace PhotoFinale.Tests.Devices
 		public void CameraPhotosGoIntoANewFolderNumberedWithTheTransferPrefix()
 		{
 			Directory.CreateDirectory(Path.Combine(baseDir, "Trip"));
-			CameraDownloadDialog dlg = Dialog(Camera(), "Trip");
+			CameraDownloadDialog dlg = Dialog("Trip", Camera());
 			dlg.TransferPrefix = "Beach";
 
 			Transfer(dlg, DialogResult.OK);
@@ -98,13 +110,24 @@ namespace PhotoFinale.Tests.Devices
 		[Fact]
 		public void CancellingTheCameraPictureListRemovesTheFolderMadeForIt()
 		{
-			CameraDownloadDialog dlg = Dialog(Camera(), "Party");
+			string card = Path.Combine(dir, "card");
+			WriteJpeg(Path.Combine(Path.Combine(card, "DCIM"), "DSC1.jpg"), 800, 600);
+			LowLib.PhotoDeviceInfo camera = Camera();
+			CameraDownloadDialog dlg = Dialog("Party", camera, Card(card));
+			ComboBox devices = AppEnvironment.Field<ComboBox>(dlg, "cameraList");
+			devices.SelectedIndex = devices.FindStringExact(camera.Description);
 
 			Transfer(dlg, DialogResult.Cancel);
 
 			Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
 			Assert.False(Directory.Exists(Path.Combine(baseDir, "Party")));
 			Assert.Empty(Directory.GetDirectories(baseDir));
+
+			// then the card, in the same dialog: its photo is copied and kept
+			devices.SelectedIndex = devices.FindStringExact(Card(card).Description);
+			Transfer(dlg, DialogResult.OK);
+			Assert.Equal(DialogResult.OK, dlg.DialogResult);
+			Assert.True(File.Exists(Path.Combine(Path.Combine(baseDir, "Party"), "DSC1.jpg")));
 			dlg.Dispose();
 		}
 
@@ -123,7 +146,7 @@ namespace PhotoFinale.Tests.Devices
 				LowLib.PhotoDeviceInfo scanner = null;
 				foreach (LowLib.PhotoDeviceInfo info in devices)
 					if (info.Type == LowLib.PhotoDeviceType.TwainScanner) scanner = info;
-				CameraDownloadDialog dlg = Dialog(scanner, "Scans");
+				CameraDownloadDialog dlg = Dialog("Scans", scanner);
 				dlg.TransferPrefix = "Scan";
 
 				Transfer(dlg, DialogResult.OK);
@@ -150,13 +173,7 @@ namespace PhotoFinale.Tests.Devices
 			WriteJpeg(Path.Combine(Path.Combine(card, "DCIM"), "DSC2.jpg"), 800, 600);
 			// the camera's postcard-size copies
 			WriteJpeg(Path.Combine(Path.Combine(card, "SMALL"), "DSC1.jpg"), 160, 120);
-			LowLib.PhotoDeviceInfo device = new LowLib.PhotoDeviceInfo();
-			device.Type = LowLib.PhotoDeviceType.FlashMemory;
-			device.Name = "Card Reader";
-			device.Description = "Card Reader (" + card + ")";
-			device.Id = card;
-			device.Port = card;
-			CameraDownloadDialog dlg = Dialog(device, "Card");
+			CameraDownloadDialog dlg = Dialog("Card", Card(card));
 
 			Transfer(dlg, DialogResult.OK);
 
