@@ -286,6 +286,11 @@ namespace PhotoFinale
           s1 = fileNames[i];
           //	Get the file name
           s2 = path + @"\" + Path.GetFileName(s1);
+          // A photo dropped onto the folder it already lives in stays where it is.
+          if (string.Compare(Path.GetFullPath(s1), Path.GetFullPath(s2), true) == 0)
+          {
+            continue;
+          }
           // Files are matched by name only, so a same-named photo from elsewhere is treated as the
           // same file.
           if (File.Exists(s2))

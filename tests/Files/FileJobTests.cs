@@ -295,6 +295,12 @@ namespace PhotoFinale.Tests.Files
 			Assert.False(File.Exists(photo));
 			Assert.True(File.Exists(Path.Combine(to, "moving.png")));
 			Assert.Empty(source);
+
+			// dropped again onto the folder it now lives in, with Yes to any overwrite question: kept
+			data = new DataObject(DataFormats.FileDrop, new string[] { Path.Combine(to, "moving.png") });
+			using (new Answer(delegate(Form f) { f.DialogResult = DialogResult.Yes; }))
+				window.Call("photoFolderListBox_DragDrop", FolderList, new DragEventArgs(data, 0, drop.X, drop.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.Move));
+			Assert.True(File.Exists(Path.Combine(to, "moving.png")));
 		}
 
 		[Fact]
