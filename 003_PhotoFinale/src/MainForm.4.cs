@@ -89,9 +89,13 @@ namespace PhotoFinale {
 			bool allPhotoDelete = false;
 	
 			if(n == 1) {
-				// The single-photo prompt names the viewer photo, not the selected thumbnail, so
-				// it relies on the two being the same.
-				prompt = "Are you sure you want to remove the photo '" + viewerPhotoInfo.FileInfo.FullName + "' and move it to the Recycle Bin?";
+				// The single-photo prompt names the selected thumbnail, which is the photo that
+				// is deleted.
+				PhotoInfo selectedPhoto = null;
+				foreach(System.Collections.DictionaryEntry de in thumbPanel.SelectedPhotos) {
+					selectedPhoto = (PhotoInfo)de.Key;
+				}
+				prompt = "Are you sure you want to remove the photo '" + selectedPhoto.FileInfo.FullName + "' and move it to the Recycle Bin?";
 			}
 			else {
 				prompt = "Are you sure you want to remove " + n.ToString() + " photos and move them to the Recycle Bin?";
