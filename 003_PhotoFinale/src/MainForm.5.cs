@@ -28,13 +28,22 @@ namespace PhotoFinale {
 
 			if (dlg.DialogResult == DialogResult.OK) {
 				// The folder is dropped from the archive and the list before the move; if
-				// Directory.Move throws, it has already left the list and is not added back.
+				// Directory.Move throws, it is added back to the archive and the list.
 				PhotoArchive.RemovePhotoFolder (folder);
 				photoFolderListBox.RemoveUserDataItem (listItem);
 
 				// Directory.Move can throw an exception if a file is in the directory being
 				// moved and that file is in use.
-				Directory.Move (folder.Path, dlg.NewPathSelected);
+				try {
+					Directory.Move (folder.Path, dlg.NewPathSelected);
+				}
+				catch (Exception ex) {
+					Log.Exception (ex);
+					PhotoArchive.AddPhotoFolder (folder);
+					photoFolderListBox.AddUserDataItem (listItem, folder);
+					MessageBox.Show (ex.Message, Application.ProductName);
+					return;
+				}
 
 				// A fresh PhotoFolder is built for the new path rather than updating the old one,
 				// so the archive and list hold an object whose Path matches the disk.
@@ -473,12 +482,12 @@ namespace PhotoFinale {
 			catch (Exception ex) {
 				Log.Exception (ex);
 				MessageBox.Show (ex.Message, Application.ProductName);
+				return;
             }
 			finally {
 				commandProgressDialog.Close ();
             }
-			// The cache is marked dirty and the dirty state cleared even when saving threw, since
-			// these run after the try block.
+			// The cache is marked dirty and the dirty state cleared only when saving succeeds.
 			ImageCache.MarkAsDirty (viewerPhotoInfo);
 			thumbPanel.InvalidateDisplay ();
 

@@ -172,7 +172,7 @@ namespace PhotoFinale.Tests.Files
 		[Fact]
 		public void SaveWritesTheEditedPhotoOverItsFile()
 		{
-			string path = WritePhoto(window.Dir, "save.png", 8, 6);
+			string path = WritePhoto(NewDir("saved"), "save.png", 8, 6);
 			window.Show(path);
 			window.Click("effectsMenu_BlackAndWhite_Click");
 			Color grey = window.Pixel(4, 4);
@@ -181,6 +181,13 @@ namespace PhotoFinale.Tests.Files
 
 			Assert.False(CommandStack.Dirty);
 			Assert.Equal(grey.ToArgb(), PixelOf(path, 4, 4).ToArgb());
+
+			// a save that fails leaves the edit to be saved
+			window.Click("effectsMenu_Sepia_Click");
+			Directory.Delete(Path.GetDirectoryName(path), true);
+			using (new Answer(delegate(Form f) { f.DialogResult = DialogResult.OK; }))
+				window.Click("fileMenu_Save_Click");
+			Assert.True(CommandStack.Dirty);
 		}
 
 		[Fact]
