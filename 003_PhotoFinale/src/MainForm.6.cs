@@ -45,6 +45,7 @@ namespace PhotoFinale {
 			fp.ShowDialog(this);
 		}
 		void photoFoldersListContextMenu_RenameMultiple_Click(object sender, System.EventArgs e) {
+			if (this.photoFolderJustClickedOn == null) return;
 			RenameMultipleCommand rmf = new RenameMultipleCommand();
 			if (!rmf.IsAvailable()) return;
 			thumbPanel.RedrawEnabled = false;
