@@ -110,6 +110,12 @@ namespace PhotoFinale
 
         private void OK_Click(object sender, EventArgs e)
         {
+            if (this.newName.Text == this.oldName.Text)
+            {
+                base.DialogResult = DialogResult.Cancel;
+                base.Close();
+                return;
+            }
             // Cleaning runs before the checks below, so a name made only of invalid characters or
             // dots ends up empty and is rejected.
             this.newName.Text = Utility.RemoveInvalidFilenameCharacters(this.newName.Text);

@@ -400,6 +400,14 @@ namespace PhotoFinale.Tests.Files
 			Assert.True(FolderList.IndexOfUserData(renamed) >= 0);
 			// the thumbnails are the renamed folder's photos, at their new paths
 			Assert.Same(renamed, window.Field<ThumbPanel>("thumbPanel").PhotoCollection);
+
+			// OK with the name left as it was, dot and all, leaves the folder as it is
+			string dotted = NewDir("2024.05");
+			ShowFolder(dotted);
+			using (new Answer(delegate(Form f) { EditWindow.Invoke(f, "OK_Click", f, EventArgs.Empty); }))
+				window.Click("albumMenu_Rename_Click");
+			Assert.True(Directory.Exists(dotted));
+			Assert.NotNull(PhotoArchive.FindPhotoFolder(dotted));
 		}
 
 		[Fact]
