@@ -195,9 +195,9 @@ namespace PhotoFinale
 		
 		/// <summary>
 		/// Validates the name, resolves it against the current photo's folder when it has no
-		/// directory part, saves, and registers a new file in the archive. Returns false only for
-		/// validation failures; a failure while saving is logged and shown, yet still returns true,
-		/// so the dialog closes with OK.
+		/// directory part, saves, and registers a new file in the archive. Returns false for
+		/// validation failures and for a failure while saving, which is logged and shown, so the
+		/// dialog stays open.
 		/// </summary>
 		private bool Save()
 		{
@@ -303,6 +303,7 @@ namespace PhotoFinale
 			{
 				Log.Exception(ex);
 				MessageBox.Show(ex.Message,Application.ProductName);
+				return false;
 			}
 			finally
 			{
