@@ -160,9 +160,9 @@ namespace PhotoFinale
 				case Keys.Home : 
 					pause.Checked = true;
 					pause.Refresh();
-					DisplaySlide(0);
+					DisplaySlide(first);
 					DisplayText(null);
-					frame = 1;
+					frame = first + 1;
 					break;
 				case Keys.Space :
 					if (pause.Checked)
@@ -378,10 +378,10 @@ namespace PhotoFinale
 		{
 			if (closing) return;
 			frame--;
-			if (frame < 1)
+			if (frame < first + 1)
 			{
-				frame = 1;
-				DisplaySlide(0);				
+				frame = first + 1;
+				DisplaySlide(first);				
 				DisplayText(null);
 			}
 			else
