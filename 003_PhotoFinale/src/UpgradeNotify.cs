@@ -30,7 +30,7 @@ namespace PhotoFinale
 
 		/// <summary>
 		/// When showAutoVersionCheckPeriod is false, the spinner stays hidden at its designer value
-		/// of 14, yet every button still saves it.
+		/// of 14 and is not saved.
 		/// </summary>
 		public UpgradeNotify(string upgradeDescription, string upgradeUrl, string learnMoreUrl, bool showAutoVersionCheckPeriod)
 		{
@@ -251,7 +251,8 @@ namespace PhotoFinale
 
 		private void SaveInterval()
 		{
-			PhotoFinaleCore.Config.SetValue("Days Between Automatic Update Check", checkTime.Value);
+			if( checkTime.Visible )
+				PhotoFinaleCore.Config.SetValue("Days Between Automatic Update Check", checkTime.Value);
 		}
 	}
 }
