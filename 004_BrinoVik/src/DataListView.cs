@@ -115,7 +115,15 @@ namespace BrinoVik
 
 			if (tempObj.Key != null)
 			{
-				Items.Remove((ListViewItem) tempObj.Key);
+				if (tempObj.Key is ListViewItem)
+					Items.Remove((ListViewItem) tempObj.Key);
+				else
+					foreach (ListViewItem item in Items)
+						if (item.Text == (string) tempObj.Key && !itemDataList.Contains(item))
+						{
+							Items.Remove(item);
+							break;
+						}
 				itemDataList.Remove(tempObj.Key);
 			}
 		}
