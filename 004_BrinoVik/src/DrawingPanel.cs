@@ -15,7 +15,6 @@ namespace BrinoVik
 			// At run time nothing is erased. The Paint handler must cover the whole area itself.
 			if (ControlSystem.DesignMode)
 				pe.Graphics.Clear(this.BackColor);
-			pe.Dispose();
 		}
 
 	}
