@@ -81,8 +81,8 @@ public class PictureButton : PictureBox
     public float ZScale
     {
         get {return scale;}
-        // Image must be set before this. scale starts at 0, and generation with 0 yields a 0x0
-        // bitmap. For example, a 64x32 image at 1.5 gives a 96x48 button.
+        // Image must be set before this. scale starts at 0, and generation with 0 draws no
+        // faces. For example, a 64x32 image at 1.5 gives a 96x48 button.
         set {scale = value;
             Size s = new Size((int)(Image.Width * scale), (int)(Image.Height * scale));
             Width = s.Width;
@@ -178,6 +178,12 @@ public class PictureButton : PictureBox
 
         SolidBrush brush;
         Size s = new Size((int)(Image.Width * scale), (int)(Image.Height * scale));
+        if (s.Width <= 0 || s.Height <= 0)
+        {
+            if (userFont == null)
+                font.Dispose();
+            return;
+        }
         Width = s.Width;
         Height = s.Height;
 
@@ -278,7 +284,7 @@ public class PictureButton : PictureBox
 
         g2.DrawImage(Image, 2, 2, s.Width, s.Height);
         if (glyph != null)
-            g2.DrawImageUnscaled(glyph, xpos+2, ypos+2);
+            g2.DrawImage(glyph, xpos+2, ypos+2, size.Width, size.Height);
         else
         {
             g2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
