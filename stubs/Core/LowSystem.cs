@@ -1,4 +1,4 @@
-// LowSystem: operating-system services of the program; compiled into 002_PhotoFinaleCore.
+// LowSystem: operating-system services of the program; compiled into PhotoFinaleCore.
 // Replacement of Windows shell services (Windows HTML Help and SystemParametersInfo do not exist
 // here): HtmlHelpContents, HtmlHelpIndex and HtmlHelpSearch open the help, shipped as HTML pages,
 // in the desktop's browser through xdg-open; SetDesktopWallPaper sets the desktop background through gsettings

@@ -1,6 +1,6 @@
 // Replacement of outside code: the Windows recycle bin (SHFileOperation with FOF_ALLOWUNDO) that
 // Utility.ShellMultiDelete hands deleted photos to. Here the files go to the freedesktop.org trash of
-// the user, from where the desktop's file manager restores them. Compiled into 002_PhotoFinaleCore.
+// the user, from where the desktop's file manager restores them. Compiled into PhotoFinaleCore.
 using System;
 using System.Collections;
 using System.Globalization;

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace MediaPlayer
 {
-	// The interop namespace of the player control: 003 MainForm.DragDrop.cs imports it and uses nothing
+	// The interop namespace of the player control: PhotoFinale's MainForm.DragDrop.cs imports it and uses nothing
 	// of it. A namespace only exists in an assembly through a type, hence this empty marker.
 	internal static class NamespaceMarker
 	{
