@@ -145,9 +145,9 @@ namespace PhotoFinale
             {
                 MessageBox.Show("Please enter a name for the new folder.", "Rename Folder");
             }
-            else if (this.NewPathSelected.Length > 260)
+            else if (this.NewPathSelected.Length > Utility.MAX_PATH)
             {
-                MessageBox.Show("The new folder name provided has " + this.NewPathSelected.Length.ToString() + " characters which exceeds the system limit.  The entire name (with path) can be no longer than " + 260.ToString() + " characters.", "Cannot Rename Folder");
+                MessageBox.Show("The new folder name provided has " + this.NewPathSelected.Length.ToString() + " characters which exceeds the system limit.  The entire name (with path) can be no longer than " + Utility.MAX_PATH + " characters.", "Cannot Rename Folder");
             }
             else if (File.Exists(this.NewPathSelected) || Directory.Exists(this.NewPathSelected))
             {
