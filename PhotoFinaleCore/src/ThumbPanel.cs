@@ -314,9 +314,9 @@ namespace PhotoFinaleCore {
 				textHeight = SomeTextSize;
 			else if (attributesDisplayed == DisplayDetail.MoreDetail)
 				textHeight = MoreTextSize;
-			float scrollAria = 0.10F;
+			float columnSlack = 0.10F;
 			float percentHeight;
-			int change = (int)(thumbSize.Width * scrollAria);
+			int change = (int)(thumbSize.Width * columnSlack);
 
 			columns = ((Width + change) / (thumbSize.Width + Margin.Width));
 
@@ -688,27 +688,27 @@ namespace PhotoFinaleCore {
 				return;
 			}
 
-			// The status text reports the collection's storage size. Each step divides by 1024,
-			// for example 3.5 of the middle unit shows as "3.5" with the larger unit label.
-			float fileKiloBytes = this.photoCollection.StorageSize / 1048576.0F;
-			float fileMegaBytes = fileKiloBytes / 1024.0F;
+			// The status text gives the collection's storage size in megabytes, or in gigabytes or
+			// terabytes once it reaches one of those.
+			float fileMegaBytes = this.photoCollection.StorageSize / 1048576.0F;
 			float fileGigaBytes = fileMegaBytes / 1024.0F;
-			string storageUnitString = " Folder Info:  ";
+			float fileTeraBytes = fileGigaBytes / 1024.0F;
+			string statusText = " Folder Info:  ";
 			if (this.photoCollection.Count > 0) {
-				storageUnitString += photoCollection.Count + " Pictures,  ";
-				if (fileMegaBytes < 1.0F)
-					storageUnitString += fileKiloBytes.ToString("###0.0") + " Megabytes";
-				else if (fileGigaBytes < 1.0F)
-					storageUnitString += fileMegaBytes.ToString("###0.0") + " Gigabytes";
+				statusText += photoCollection.Count + " Pictures,  ";
+				if (fileGigaBytes < 1.0F)
+					statusText += fileMegaBytes.ToString("###0.0") + " Megabytes";
+				else if (fileTeraBytes < 1.0F)
+					statusText += fileGigaBytes.ToString("###0.0") + " Gigabytes";
 				else
-					storageUnitString += fileGigaBytes.ToString("######0.00") + " Terabytes";
+					statusText += fileTeraBytes.ToString("######0.00") + " Terabytes";
 			}
 			if (this.photoCollection is PhotoFolder) {
 				PhotoFolder photoFolder = (PhotoFolder)this.photoCollection;
-				storageUnitString += "   " + photoFolder.Directory.ToLower();
+				statusText += "   " + photoFolder.Directory.ToLower();
 			}
 			if (StatusInfoChanged != null)
-				StatusInfoChanged(storageUnitString);
+				StatusInfoChanged(statusText);
 		}
 
 		#endregion
