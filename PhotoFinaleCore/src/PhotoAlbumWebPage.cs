@@ -319,7 +319,7 @@ namespace PhotoFinaleCore
 					emailFont.Dispose();
 				}
 
-				int column = 0;
+				int photoIndex = 0;
 				int lastcolumn = 0;
 				
 				int maxRowDateHeight = 0;
@@ -327,29 +327,27 @@ namespace PhotoFinaleCore
 
 				// make cells
 				w.WriteLine("");
-				// column is the photo index, not the grid column; the grid position lives in
-				// location.
-				for (column = 0; column < this.Count; column++)
+				for (photoIndex = 0; photoIndex < this.Count; photoIndex++)
 				{
 					// Progress is reported before the abort check, so an abort still reports the
 					// step it stopped on. With 4 photos the values are 0.25, 0.5, 0.75 and 1.0.
-					Events.Fire_ProgressUpdate((double)(column+1) / (double)this.Count);
+					Events.Fire_ProgressUpdate((double)(photoIndex+1) / (double)this.Count);
 
 					if (this.abortRendering)
 						break;
 
-					PhotoInfo info = (PhotoInfo)this[column];
+					PhotoInfo info = (PhotoInfo)this[photoIndex];
 
 					// Navigation wraps around: the first photo's previous is the last, and the
 					// last photo's next is the first. With a single photo both point to that
 					// photo.
-					if (column > 0)
-						this.previousPhoto = (PhotoInfo)this[column-1];
+					if (photoIndex > 0)
+						this.previousPhoto = (PhotoInfo)this[photoIndex-1];
 					else
 						this.previousPhoto = (PhotoInfo)this[this.Count-1];
 
-					if (column < this.Count - 1)
-						this.nextPhoto = (PhotoInfo)this[column+1];
+					if (photoIndex < this.Count - 1)
+						this.nextPhoto = (PhotoInfo)this[photoIndex+1];
 					else
 						this.nextPhoto = (PhotoInfo)this[0];
 
