@@ -302,7 +302,7 @@ namespace PhotoFinale
 			else
 				textg = g;
 
-			SolidBrush forecolor = new SolidBrush(Color.Fuchsia);
+			SolidBrush textBrush = new SolidBrush(Color.Fuchsia);
 			Font titleFont = new Font("Arial", 14, FontStyle.Bold, GraphicsUnit.Point);
 			Font dateFont = new Font("Arial", 12, FontStyle.Bold, GraphicsUnit.Point);
             int x;
@@ -310,22 +310,22 @@ namespace PhotoFinale
 
             string title = PhotoFinaleCore.Utility.ToNiceCasing(photoInfo.FileInfo.Name);
             string date = photoInfo.DateTakenString;
-            SizeF titleString = textg.MeasureString(title, titleFont);
-            SizeF dateString = textg.MeasureString(date, dateFont);
+            SizeF titleSize = textg.MeasureString(title, titleFont);
+            SizeF dateSize = textg.MeasureString(date, dateFont);
 
 			x = 20;
 			// Centres the title vertically in textArea. A height of 40 and a title 22 high give 9,
 			// then 8 after the step below.
-			y = (int)((textArea.Height - titleString.Height) / 2);
+			y = (int)((textArea.Height - titleSize.Height) / 2);
 			y -= 1;
 
 			textg.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;			
-			textg.DrawString(title, titleFont, forecolor, x, y);	
+			textg.DrawString(title, titleFont, textBrush, x, y);	
 			// The date is placed 35 px after the title, with its bottom aligned to the title's
 			// bottom.
-			textg.DrawString(date, dateFont, forecolor, x + titleString.Width + 35, y + titleString.Height - dateString.Height);	
+			textg.DrawString(date, dateFont, textBrush, x + titleSize.Width + 35, y + titleSize.Height - dateSize.Height);	
 
-            forecolor.Dispose();
+            textBrush.Dispose();
             titleFont.Dispose();
             dateFont.Dispose();
 
