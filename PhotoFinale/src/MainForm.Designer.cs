@@ -52,9 +52,9 @@ namespace PhotoFinale
             this.viewerContextMenu_SetWallpaper = new System.Windows.Forms.MenuItem();
             this.viewerContextMenu_PhotoProperties = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_Folders_PhotoProperties = new System.Windows.Forms.MenuItem();
-            this.menuSepartor14 = new System.Windows.Forms.MenuItem();
+            this.menuSeparator14 = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_Folders_CopyThumb = new System.Windows.Forms.MenuItem();
-            this.menuSepartor15 = new System.Windows.Forms.MenuItem();
+            this.menuSeparator15 = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_Folders_DeletePhoto = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_Folders_RenamePhoto = new System.Windows.Forms.MenuItem();
             this.verticalSplitter = new BrinoVik.PictureSplitter();
@@ -129,7 +129,7 @@ namespace PhotoFinale
             this.albumMenu_SomeDetail = new System.Windows.Forms.MenuItem();
             this.albumMenu_MoreDetail = new System.Windows.Forms.MenuItem();
             this.albumMenu_TableView = new System.Windows.Forms.MenuItem();
-            this.menuSepartor2 = new System.Windows.Forms.MenuItem();
+            this.menuSeparator2 = new System.Windows.Forms.MenuItem();
             this.viewMenu_SetWallpaper = new System.Windows.Forms.MenuItem();
             this.viewMenu_Separator2 = new System.Windows.Forms.MenuItem();
             this.viewMenu_SlideShow = new System.Windows.Forms.MenuItem();
@@ -155,13 +155,13 @@ namespace PhotoFinale
             this.ThumbContextMenu_WebPage_PhotoProperties = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_WebPage_NoItemsSelected_Separator1 = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_WebPage_CopyThumb = new System.Windows.Forms.MenuItem();
-            this.menuSepartor13 = new System.Windows.Forms.MenuItem();
+            this.menuSeparator13 = new System.Windows.Forms.MenuItem();
             this.ThumbContextMenu_WebPage_RemovePhotoFromPage = new System.Windows.Forms.MenuItem();
             this.webPagesListContextMenu = new System.Windows.Forms.ContextMenu();
             this.webPagesListContextMenu_PageProperties = new System.Windows.Forms.MenuItem();
             this.webPagesListContextMenu_ViewInBrowser = new System.Windows.Forms.MenuItem();
             this.webPagesListContextMenu_SetAsRoot = new System.Windows.Forms.MenuItem();
-            this.menuSepartor1 = new System.Windows.Forms.MenuItem();
+            this.menuSeparator1 = new System.Windows.Forms.MenuItem();
             this.webPagesListContextMenu_DeletePage = new System.Windows.Forms.MenuItem();
             this.toolPanelContainer = new System.Windows.Forms.Panel();
             this.mainToolPanel = new System.Windows.Forms.Panel();
@@ -635,10 +635,10 @@ namespace PhotoFinale
                                                                                                this.viewerContextMenu_PhotoProperties});
             this.ThumbContextMenu_Folders_NoItemsSelected.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                                                       this.ThumbContextMenu_Folders_CopyThumb,
-                                                                                                                      this.menuSepartor15,
+                                                                                                                      this.menuSeparator15,
                                                                                                                       this.ThumbContextMenu_Folders_RenamePhoto,
                                                                                                                       this.ThumbContextMenu_Folders_DeletePhoto,
-                                                                                                                      this.menuSepartor14,
+                                                                                                                      this.menuSeparator14,
                                                                                                                       this.ThumbContextMenu_Folders_PhotoProperties});
             // 
             // viewerContextMenu_Copy
@@ -683,15 +683,15 @@ namespace PhotoFinale
             this.ThumbContextMenu_Folders_RenamePhoto.Text = "&Rename Photo...";
             this.ThumbContextMenu_Folders_RenamePhoto.Click += new System.EventHandler(this.Menu_Folders_RenamePhoto_Click);
             // 
-            // menuSepartor15
+            // menuSeparator15
             // 
-            this.menuSepartor15.Index = 1;
-            this.menuSepartor15.Text = "-";
+            this.menuSeparator15.Index = 1;
+            this.menuSeparator15.Text = "-";
             // 
-            // menuSepartor14
+            // menuSeparator14
             // 
-            this.menuSepartor14.Index = 4;
-            this.menuSepartor14.Text = "-";
+            this.menuSeparator14.Index = 4;
+            this.menuSeparator14.Text = "-";
             // 
             // verticalSplitter
             // 
@@ -1132,7 +1132,7 @@ namespace PhotoFinale
             this.menuItem8.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                       this.albumMenu_Sort,
                                                                                       this.albumMenu_InfoDisplayed,
-                                                                                      this.menuSepartor2,
+                                                                                      this.menuSeparator2,
                                                                                       this.viewMenu_SetWallpaper,
                                                                                       this.viewMenu_Separator2,
                                                                                       this.viewMenu_SlideShow});
@@ -1214,10 +1214,10 @@ namespace PhotoFinale
             this.albumMenu_TableView.Text = "Table View";
             this.albumMenu_TableView.Click += new System.EventHandler(this.albumMenu_TableView_Click);
             // 
-            // menuSepartor2
+            // menuSeparator2
             // 
-            this.menuSepartor2.Index = 2;
-            this.menuSepartor2.Text = "-";
+            this.menuSeparator2.Index = 2;
+            this.menuSeparator2.Text = "-";
             // 
             // viewMenu_SetWallpaper
             // 
@@ -1439,7 +1439,7 @@ namespace PhotoFinale
                                                                                                                      this.ThumbContextMenu_WebPage_PhotoProperties,
                                                                                                                      this.ThumbContextMenu_WebPage_NoItemsSelected_Separator1,
                                                                                                                      this.ThumbContextMenu_WebPage_CopyThumb,
-                                                                                                                     this.menuSepartor13,
+                                                                                                                     this.menuSeparator13,
                                                                                                                      this.ThumbContextMenu_WebPage_RemovePhotoFromPage});
             // 
             // ThumbContextMenu_WebPage_CopyThumb
@@ -1448,10 +1448,10 @@ namespace PhotoFinale
             this.ThumbContextMenu_WebPage_CopyThumb.Text = "Copy &Thumbnail";
             this.ThumbContextMenu_WebPage_CopyThumb.Click += new System.EventHandler(this.ThumbContextMenu_WebPage_CopyThumb_Click);
             // 
-            // menuSepartor13
+            // menuSeparator13
             // 
-            this.menuSepartor13.Index = 1;
-            this.menuSepartor13.Text = "-";
+            this.menuSeparator13.Index = 1;
+            this.menuSeparator13.Text = "-";
             // 
             // ThumbContextMenu_WebPage_RemovePhotoFromPage
             // 
@@ -1475,7 +1475,7 @@ namespace PhotoFinale
             this.webPagesListContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                                      this.webPagesListContextMenu_PageProperties,
                                                                                                      this.webPagesListContextMenu_ViewInBrowser,
-                                                                                                     this.menuSepartor1,
+                                                                                                     this.menuSeparator1,
                                                                                                      this.webPagesListContextMenu_DeletePage});
             // 
             // webPagesListContextMenu_PageProperties
@@ -1490,10 +1490,10 @@ namespace PhotoFinale
             this.webPagesListContextMenu_ViewInBrowser.Text = "&View in Browser...";
             this.webPagesListContextMenu_ViewInBrowser.Click += new System.EventHandler(this.webPagesListContextMenu_ViewInBrowser_Click);
             // 
-            // menuSepartor1
+            // menuSeparator1
             // 
-            this.menuSepartor1.Index = 2;
-            this.menuSepartor1.Text = "-";
+            this.menuSeparator1.Index = 2;
+            this.menuSeparator1.Text = "-";
             // 
             // webPagesListContextMenu_DeletePage
             // 

@@ -49,9 +49,9 @@ namespace PhotoFinale
 		private Panel thumbOuterPanel;
 		private StatusBar statusBar;
 		private IContainer components;
-		private MenuItem menuSepartor13;
-		private MenuItem menuSepartor14;
-		private MenuItem menuSepartor15;
+		private MenuItem menuSeparator13;
+		private MenuItem menuSeparator14;
+		private MenuItem menuSeparator15;
 		private ComboBox detailDisplayed;
 		private Label detailDisplayedLabel;
 		private PictureButton zoom1to1;
@@ -174,7 +174,7 @@ namespace PhotoFinale
 		private MenuItem photoMenu_Separator4;
 		private MenuItem photoMenu_PhotoProperties;
 		private MenuItem webPagesListContextMenu_ViewInBrowser;
-		private MenuItem menuSepartor1;
+		private MenuItem menuSeparator1;
 		private ImageList webPageImageList;
 		private MenuItem webPagesListContextMenu_SetAsRoot;
 		private ImageList photoFolderImageList;
@@ -231,7 +231,7 @@ namespace PhotoFinale
 		private Label printLongLabel;
 		private Button printPanelCancel;
 		private Panel mainToolPanel;
-		private MenuItem menuSepartor2;
+		private MenuItem menuSeparator2;
 		private MenuItem viewMenu_SetWallpaper;
 		private MenuItem viewMenu_Separator2;
 		private MenuItem viewMenu_SlideShow;
