@@ -63,8 +63,8 @@ namespace PhotoFinale {
 			while (!autoFindState.AddPhotosDone) {
 				// The bar is relative to the capped file count. 250 of 400 files shows 62%; with
 				// 5000 files found the divisor is 1000, so 250 shows 25%.
-				progress.Value = (int)(100 * ((float)autoFindState.FileProcessedCount / (float)Math.Max(1, Math.Min(autoFindState.FileCount, MaxFileCount))));
 				float f = ((float)autoFindState.FileProcessedCount / (float)Math.Max(1, Math.Min(autoFindState.FileCount, MaxFileCount)));
+				progress.Value = (int)(100 * f);
 				// The worker can count one file past MaxFileCount before it stops, so the label is
 				// pinned at 100% once f reaches 1.
 				if (f >= 1) {
