@@ -140,8 +140,8 @@ namespace PhotoFinaleCore {
             settings.Add("CoBranding ID", 0);
             // Servers
             settings.Add("Mail Service URL", ShippedSetting("Mail Service URL", "http://ws.mailservices.example/MailService/Mail.asmx"));
-            settings.Add("Profile Service URL", ShippedSetting("Profile Service URL", "http://www.photocorp.example/ws/Profile.asmx"));
-            settings.Add("Dealer Service URL", ShippedSetting("Dealer Service URL", "http://dealers.example/sample/dealer.asmx"));
+            settings.Add("Profile Service URL", ShippedSetting("Profile Service URL", "https://www.photocorp.example/ws/Profile.asmx"));
+            settings.Add("Dealer Service URL", ShippedSetting("Dealer Service URL", "https://dealers.example/sample/dealer.asmx"));
             settings.Add("Order Service URL", ShippedSetting("Order Service URL", "http://www.photocorp.example/ws/orderservice.asmx"));
             settings.Add("Update Check URL", ShippedSetting("Update Check URL", "http://www.photocorp.example/ws/update.aspx"));
 
