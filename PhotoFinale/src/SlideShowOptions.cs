@@ -48,11 +48,15 @@ namespace PhotoFinale
 
 		/// <summary>
 		/// Fills the music list from the music folder and copies the stored options into the
-		/// controls. If the folder is missing, the stored music is cleared and the controls keep
-		/// their designer defaults, even in 'existing' mode.
+		/// controls. If the folder is missing, the stored music is cleared.
 		/// </summary>
 		private void InitializeOptions()
 		{
+			// Setting a value outside 1..60 throws, so a stored delay must already lie in that
+			// range.
+			delaySeconds.Value = (decimal)newOptions.delaySeconds;
+			showControls.Checked = newOptions.showControls;
+			loop.Checked = newOptions.loop;
 			string dirname = PhotoFinaleCore.PhotoSystem.MusicDirectory;
 			if( !Directory.Exists(dirname) )
 			{
@@ -83,21 +87,14 @@ namespace PhotoFinale
 			{
 				musicList.AddUserDataItem(Path.GetFileNameWithoutExtension(fi.Name), fi.FullName );
 			}
-			// "No Music" is added after all the files, so its empty path is the last item. With
-			// three songs it sits at index 3.
+			// Each item is inserted at the top, so "No Music", added last, is the first item.
 			musicList.AddUserDataItem("No Music", "");
 
 			// Matching is by display name alone, so a stored path from another folder still
-			// selects a same-named song. With no match, the first item is selected, which is a
-			// song whenever the folder holds any.
-			int selected = musicList.FindString(Path.GetFileNameWithoutExtension(newOptions.music));
+			// selects a same-named song. With no match, the first item, "No Music", is selected.
+			int selected = musicList.FindStringExact(Path.GetFileNameWithoutExtension(newOptions.music));
 			if (selected == -1) selected = 0;
 
-			// Setting a value outside 1..60 throws, so a stored delay must already lie in that
-			// range.
-			delaySeconds.Value = (decimal)newOptions.delaySeconds;
-			showControls.Checked = newOptions.showControls;
-			loop.Checked = newOptions.loop;
 			if( musicList.Items.Count > 0 )
 				musicList.SelectedIndex = selected;
 		}
@@ -332,9 +329,9 @@ namespace PhotoFinale
 				// Need to copy the file to our music directory in case
 				// we move the machine that this instance is set up on.
 				musicList.AddUserDataItem(Path.GetFileNameWithoutExtension(selector.FileName), selector.FileName );
-				// FindString returns the first item that starts with the name, so an earlier file
-				// with the same name is the one that gets selected.
-				int itemNum = musicList.FindString(Path.GetFileNameWithoutExtension(selector.FileName));
+				// A name already listed is not added again, so the listed item of that name is the
+				// one that gets selected.
+				int itemNum = musicList.FindStringExact(Path.GetFileNameWithoutExtension(selector.FileName));
 				musicList.SelectedIndex = itemNum;
 				string musicDir = PhotoFinaleCore.PhotoSystem.MusicDirectory;
 				// The folder and the file name are joined with no separator, so the folder path

@@ -66,6 +66,46 @@ namespace PhotoFinale.Tests.SlideShow
 		}
 
 		[Fact]
+		public void OptionsOfferTheStoredSongAndKeepTheShowsSettingsWithoutAMusicFolder()
+		{
+			string music = PhotoSystem.MusicDirectory;
+			string away = music.TrimEnd(Path.DirectorySeparatorChar) + ".away";
+			string[] names = { "SlideShow Music", "SlideShow Delay", "Show SlideShow Controls", "SlideShow Loop" };
+			object[] stored = new object[names.Length];
+			for (int i = 0; i < names.Length; i++)
+				stored[i] = Config.GetValue(names[i]);
+			File.WriteAllBytes(music + "Song.mp3", new byte[1]);
+			File.WriteAllBytes(music + "Song Long.wav", new byte[1]);
+			try
+			{
+				// the stored song's name begins another song's name
+				Config.SetValue("SlideShow Music", music + "Song.mp3");
+				using (SlideShowOptions options = new SlideShowOptions())
+					Assert.Equal("Song", AppEnvironment.Field<ComboBox>(options, "musicList").SelectedItem);
+
+				Directory.Move(music, away);
+				SlideShowOptionsData running = new SlideShowOptionsData();
+				running.delaySeconds = 9;
+				using (SlideShowOptions options = new SlideShowOptions(running))
+				{
+					AppEnvironment.Click(options, "Start_Click");
+					Assert.Equal(9f, options.OptionsData.delaySeconds);
+					Assert.False(options.OptionsData.loop);
+					Assert.False(options.OptionsData.showControls);
+				}
+			}
+			finally
+			{
+				if (Directory.Exists(away))
+					Directory.Move(away, music);
+				File.Delete(music + "Song.mp3");
+				File.Delete(music + "Song Long.wav");
+				for (int i = 0; i < names.Length; i++)
+					Config.SetValue(names[i], stored[i]);
+			}
+		}
+
+		[Fact]
 		public void ShowStartsAtTheFirstIndexAndCountsUpToTheExclusiveEnd()
 		{
 			global::PhotoFinale.SlideShow show = NewShow(1, 3, false);
