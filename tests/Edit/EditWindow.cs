@@ -157,13 +157,28 @@ namespace PhotoFinale.Tests.Edit
 			timer.Start();
 		}
 
-		/// <summary>The file chooser (Mono's own dialog form) takes the path and its Open button.</summary>
+		/// <summary>
+		/// The file chooser (Mono's own dialog form) takes the path and its Open button. It fills its
+		/// folder view in the background, and a click before that is done can hang it, so the path
+		/// is chosen a moment later, as a user would, and again while the chooser stays open.
+		/// </summary>
 		public static void ChooseFile(Form dialogForm, string path)
 		{
 			object fileDialog = dialogForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialogForm);
 			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(fileDialog)).Text = path;
-			((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(fileDialog)).PerformClick();
+			Timer later = new Timer();
+			later.Interval = 500;
+			later.Tick += delegate
+			{
+				if (!dialogForm.Visible)
+				{
+					later.Dispose();
+					return;
+				}
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(fileDialog)).Text = path;
+				((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(fileDialog)).PerformClick();
+			};
+			later.Start();
 		}
 
 		public void Dispose()
