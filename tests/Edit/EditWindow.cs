@@ -166,6 +166,8 @@ namespace PhotoFinale.Tests.Edit
 		{
 			object fileDialog = dialogForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialogForm);
 			BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+			ComboBox fileName = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(fileDialog);
+			Button open = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(fileDialog);
 			Timer later = new Timer();
 			later.Interval = 500;
 			later.Tick += delegate
@@ -175,8 +177,8 @@ namespace PhotoFinale.Tests.Edit
 					later.Dispose();
 					return;
 				}
-				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(fileDialog)).Text = path;
-				((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(fileDialog)).PerformClick();
+				fileName.Text = path;
+				open.PerformClick();
 			};
 			later.Start();
 		}
